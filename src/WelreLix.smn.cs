@@ -365,11 +365,11 @@ void btn_antosub_modify_Click(object sender, System.EventArgs e)
     _xmldata = fn_getlabeldata(st_result, "(  antosubpages)", _xmldata.position);
     _antologynovel.pages = Convert.ToInt32(_xmldata.text);
 
-    foreach (antologynovel _found in _antologynovels.items.ToList())
+    foreach (antologynovel _foundnovel in _antologynovels.items.ToList())
         {
-           if((_found.title == lbx_ashortstories.SelectedItem.ToString()) & (_found.antologyindex == _currentantology.index))
+           if((_foundnovel.title == lbx_ashortstories.SelectedItem.ToString()) & (_foundnovel.antologyindex == _currentantology.index))
            {
-              _antologynovels.items.Remove(_found);
+              _antologynovels.items.Remove(_foundnovel);
            }
         }
 
@@ -384,11 +384,11 @@ void btn_antosub_modify_Click(object sender, System.EventArgs e)
      );
 
 
-   foreach (relation _found in _relations.items.ToList())
+   foreach (relation _foundrelation in _relations.items.ToList())
    {
-	if((_found.objectindex == _antologynovel.index) & (_found.type == "A"))
+	if((_foundrelation.objectindex == _antologynovel.index) & (_foundrelation.type == "A"))
 	{
-	    _relations.items.Remove(_found);
+	    _relations.items.Remove(_foundrelation);
 	}
     }
 

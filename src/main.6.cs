@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using BelmeDex.Properties;
-using DranoLixLibraryForms.Messageboxes;
-using skincrafter_.net2._0_vs2008.SkinCrafter;
 
 
 namespace BelmeDex

@@ -4,8 +4,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography;
 using System.Linq;
 
-using skincrafter_.net2.Framework.Controls;
-using dnb_common_gui_client;
 
 namespace BelmeDex
     {

@@ -22,7 +22,7 @@ namespace BelmeDex
         [DllImport("user32.dll", CharSet = CharSet.Auto)]
         static extern int GetWindowLong(IntPtr hWnd, int nIndex);
 
-		RegistryKey rk_startwithwindows = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+		RegistryKey rk_startwithwindows = Registry.CurrentUser.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
 
         private System.ComponentModel.IContainer components = null;
 
