@@ -923,8 +923,8 @@ namespace BelmeDex
             {
                 DESCryptoServiceProvider des = new DESCryptoServiceProvider();
                 des.Padding = PaddingMode.PKCS7;
-                des.Key = Encoding.UTF8.GetBytes("<DESKEY>");
-                des.IV = Encoding.UTF8.GetBytes("<DESKEY>");
+                des.Key = Encoding.UTF8.GetBytes("CHANGEME");
+                des.IV = Encoding.UTF8.GetBytes("CHANGEME");
                 CryptoStream cs = new CryptoStream(c_in, des.CreateDecryptor(), CryptoStreamMode.Read);
                 StreamReader st = new StreamReader(cs);
                 string st_fromenc = st.ReadToEnd();

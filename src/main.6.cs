@@ -653,7 +653,10 @@ namespace BelmeDex
                 return;
             }
             else
-                pr_load_bookshortstory(lbx_bshortstories.SelectedItem.ToString(), -1);
+            {
+                pr_load_bookshortstory(null, _currentbooknovels.items.Find(n => n.title == lbx_bshortstories.SelectedItem.ToString()).index);
+                pr_handle_booksub_buttons();
+            }
         }
 
         private void lbx_anthologies_SelectedIndexChanged(object sender, EventArgs e)
@@ -687,7 +690,7 @@ namespace BelmeDex
             }
             else
             {
-                pr_load_antologyshortstory(lbx_ashortstories.SelectedItem.ToString(), -1);
+                pr_load_antologyshortstory(null, _currentantologynovels.items.Find(n => n.title == lbx_ashortstories.SelectedItem.ToString()).index);
                 pr_handle_antosub_buttons();
             }
         }

@@ -584,6 +584,7 @@ namespace BelmeDex {
 				long ln_activeuser = fn_get_grant_from_data(-1, cbx_database.SelectedItem.ToString()).userindex;
 				pr_load_bookdata(_activeuser.index, ln_activeuser);
 			}
+			pr_commercials();
 		}
 
 		private void pbx_logo_Click(object sender, EventArgs e) {

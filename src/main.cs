@@ -348,6 +348,15 @@ namespace BelmeDex
             }
             System.GC.KeepAlive(mt_mutex);
 
+            // BOOKSERVICE_URL (a base address ending in /) points the program at another book service.
+            string st_service_url = Environment.GetEnvironmentVariable("BOOKSERVICE_URL");
+            if (!string.IsNullOrEmpty(st_service_url))
+            {
+                st_general_url = st_service_url + "general/";
+                st_bookdatabase_url = st_service_url + "bookdatabase/";
+                st_dranolixcomm_url = st_service_url + "commercials/";
+            }
+
             st_curr_dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "DranoLix BookDatabase");
             if (!Directory.Exists(st_curr_dir))
             {
@@ -530,7 +539,7 @@ namespace BelmeDex
                 double db_minutes = timespan.TotalMinutes;
                 if (db_minutes < 1)
                 {
-                    st_rem = "> 1";
+                    st_rem = "< 1";
                 }
                 else
                 {
