@@ -267,8 +267,9 @@ namespace WelreLix {
 
         private void btn_ok_Click(object sender, EventArgs e) {
             st_button = "YES";
-            // Disposing the form ends the modal ShowDialog call.
-            mb_work.Dispose();
+            // Closing the form ends the modal ShowDialog call; under Mono a Dispose here would
+            // leave the forms below the box disabled.
+            mb_work.Close();
         }
     }
 }
