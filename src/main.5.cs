@@ -1088,6 +1088,10 @@ namespace BelmeDex
                     {
                         i_was_selected = true;
                     }
+                    // Mono raises SelectedIndexChanged with the removed item still in SelectedItem when
+                    // an item above the selection is removed, so the selection is taken off meanwhile.
+                    object o_sel = par_combobox.SelectedItem;
+                    par_combobox.SelectedIndex = -1;
                     if (par_combobox.Items.Contains(par_old)) 
                     {
                         par_combobox.Items.Remove(par_old);
@@ -1097,6 +1101,8 @@ namespace BelmeDex
                     {
                         par_combobox.SelectedItem = par_new;
                     }
+                    else
+                        par_combobox.SelectedItem = o_sel;
                 }
                 if (par_funk == "DEL") 
                 {
@@ -1106,7 +1112,10 @@ namespace BelmeDex
                     {
                         par_combobox.SelectedIndex = -1;
                     }
+                    object o_sel = par_combobox.SelectedItem;
+                    par_combobox.SelectedIndex = -1;
                     par_combobox.Items.Remove(par_old);
+                    par_combobox.SelectedItem = o_sel;
                 }
             }
             if (par_listbox == null) return;  

@@ -501,6 +501,8 @@ namespace BelmeDex
 
         private void cbx_author_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // Mono raises this again with no selection when the chosen item is removed below.
+            if ((sender as ComboBox).SelectedIndex == -1) return;
             if ((sender as ComboBox).Name == "cbx_bauthor")
             {
                 // Authors can be picked only while no series is chosen. With a series selected,

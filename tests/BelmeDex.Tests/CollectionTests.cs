@@ -1,0 +1,179 @@
+using System.Linq;
+using System.Windows.Forms;
+using BelmeDex;
+using Xunit;
+
+public class CollectionTests : AppTest
+{
+    /// <summary>Selects a tab page and the pages holding it, as a user clicks down to it.</summary>
+    static void Tab(main f, string page)
+    {
+        for (Control c = Ui.Get<TabPage>(f, page); c?.Parent is TabControl tc; c = tc.Parent) tc.SelectedTab = (TabPage)c;
+    }
+
+    static string[] Items(main f, string name)
+    {
+        Control c = Ui.Get<Control>(f, name);
+        return (c is ListBox l ? (System.Collections.IList)l.Items : ((ComboBox)c).Items).Cast<object>().Select(o => o.ToString()).ToArray();
+    }
+
+    static bool On(main f, string button) => Ui.Get<Button>(f, button).Enabled;
+
+    /// <summary>Types a name on a basic-data tab and stores it.</summary>
+    static void Store(main f, string page, string box, string button, string name)
+    {
+        Tab(f, page);
+        Ui.Type(f, box, name);
+        Ui.Click(f, button);
+    }
+
+    /// <summary>The member's collection as the server holds it.</summary>
+    string Db(string name, string pw) =>
+        Server.Handle("bookdatabase", "upload.php", "upload.php?par1=" + Server.MemberIndex(name) + "&par3=" + pw + "&par4=" + Server.MemberIndex(name));
+
+    [Fact]
+    public void AuthorsStoreModifyDeleteSearchAndClear()
+    {
+        Ui.Run(() =>
+        {
+            main f = Start(NewUser("Ann", "ann@example.org", "pw"));
+            Store(f, "tbp_author", "tbx_author", "btn_aut_store", "Tolkien");
+            Store(f, "tbp_author", "tbx_author", "btn_aut_store", "Asimov");
+            Store(f, "tbp_author", "tbx_author", "btn_aut_store", "Bradbury");
+            Assert.Equal(new[] { "Asimov", "Bradbury", "Tolkien" }, Items(f, "lbx_authors"));
+            Assert.Equal("3", Ui.Get<Label>(f, "lbl_author_count").Text);
+            foreach (string cbx in new[] { "cbx_bauthor", "cbx_aauthor", "cbx_sauthor", "cbx_tsauthor" })
+                Assert.Contains("Bradbury", Items(f, cbx));
+            Ui.Select(f, "lbx_authors", "Tolkien");
+            Ui.Type(f, "tbx_author", "Tolkien JRR");
+            Ui.Click(f, "btn_aut_modify");
+            Assert.Equal(new[] { "Asimov", "Bradbury", "Tolkien JRR" }, Items(f, "lbx_authors"));
+            Assert.Contains("Tolkien JRR", Items(f, "cbx_bauthor"));
+            Assert.DoesNotContain("Tolkien", Items(f, "cbx_bauthor"));
+            Ui.Select(f, "lbx_authors", "Asimov");
+            Ui.Answers.Enqueue("YES");
+            Ui.Click(f, "btn_aut_delete");
+            Assert.Equal(new[] { "Bradbury", "Tolkien JRR" }, Items(f, "lbx_authors"));
+            Assert.Equal("2", Ui.Get<Label>(f, "lbl_author_count").Text);
+            Assert.DoesNotContain("Asimov", Items(f, "cbx_aauthor"));
+            Ui.Type(f, "tbx_author", "Tolk");
+            Ui.Click(f, "btn_aut_search");
+            Assert.Equal(new[] { "Tolkien JRR" }, Items(f, "lbx_authors"));
+            Ui.Click(f, "btn_aut_clear");
+            Assert.Equal(new[] { "Bradbury", "Tolkien JRR" }, Items(f, "lbx_authors"));
+            string db = Db("Ann", "pw");
+            Assert.Contains("Tolkien JRR", db);
+            Assert.DoesNotContain("Asimov", db);
+        });
+    }
+
+    [Fact]
+    public void SeriesKeepTheirAuthors()
+    {
+        Ui.Run(() =>
+        {
+            main f = Start(NewUser("Ann", "ann@example.org", "pw"));
+            foreach (string a in new[] { "Asimov", "Herbert", "Niven" }) Store(f, "tbp_author", "tbx_author", "btn_aut_store", a);
+            Tab(f, "tbp_bookseries");
+            Ui.Type(f, "tbx_bookseries", "Dune");
+            Ui.Select(f, "cbx_sauthor", "Herbert");
+            Ui.Click(f, "btn_ser_store");
+            Ui.Type(f, "tbx_bookseries", "Foundation");
+            Ui.Select(f, "cbx_sauthor", "Asimov");
+            Ui.Click(f, "btn_ser_store");
+            Assert.Equal(new[] { "Dune", "Foundation" }, Items(f, "lbx_bookseries"));
+            Assert.Equal("2", Ui.Get<Label>(f, "lbl_bookseries_count").Text);
+            Assert.Contains("Foundation", Items(f, "cbx_series"));
+            Assert.Contains("Foundation", Items(f, "cbx_tsseries"));
+            Ui.Select(f, "lbx_bookseries", "Foundation");
+            Assert.Equal(new[] { "Asimov" }, Items(f, "lbx_sauthor"));
+            Ui.Type(f, "tbx_bookseries", "Foundation saga");
+            Ui.Select(f, "cbx_sauthor", "Niven");
+            Ui.Click(f, "btn_ser_modify");
+            Assert.Equal(new[] { "Dune", "Foundation saga" }, Items(f, "lbx_bookseries"));
+            Assert.Contains("Foundation saga", Items(f, "cbx_series"));
+            Assert.DoesNotContain("Foundation", Items(f, "cbx_series"));
+            Tab(f, "tbp_book");
+            Ui.Select(f, "cbx_series", "Foundation saga");
+            Assert.Equal(new[] { "Asimov", "Niven" }, Items(f, "lbx_bauthor_ser").OrderBy(x => x));
+            Tab(f, "tbp_bookseries");
+            Ui.Select(f, "lbx_bookseries", "Dune");
+            Assert.Equal(new[] { "Herbert" }, Items(f, "lbx_sauthor"));
+            Ui.Answers.Enqueue("YES");
+            Ui.Click(f, "btn_ser_delete");
+            Assert.Equal(new[] { "Foundation saga" }, Items(f, "lbx_bookseries"));
+            Assert.DoesNotContain("Dune", Items(f, "cbx_series"));
+            Ui.Type(f, "tbx_bookseries", "Found");
+            Ui.Click(f, "btn_ser_search");
+            Assert.Equal(new[] { "Foundation saga" }, Items(f, "lbx_bookseries"));
+            Ui.Click(f, "btn_ser_clear");
+            Assert.Equal("", Ui.Get<TextBox>(f, "tbx_bookseries").Text);
+            string db = Db("Ann", "pw");
+            Assert.DoesNotContain("Dune", db);
+            Assert.Equal(2, db.Split(new[] { "(  reltype)S(" }, System.StringSplitOptions.None).Length - 1);
+        });
+    }
+
+    [Fact]
+    public void PublishersStoreModifyDeleteSearchAndClear()
+    {
+        Ui.Run(() =>
+        {
+            main f = Start(NewUser("Ann", "ann@example.org", "pw"));
+            foreach (string p in new[] { "Gollancz", "Ace", "Tor" }) Store(f, "tbp_publisher", "tbx_publisher", "btn_pub_store", p);
+            Assert.Equal(new[] { "Ace", "Gollancz", "Tor" }, Items(f, "lbx_publisher"));
+            Assert.Equal("3", Ui.Get<Label>(f, "lbl_publisher_count").Text);
+            Ui.Select(f, "lbx_publisher", "Ace");
+            Ui.Type(f, "tbx_publisher", "Ace Books");
+            Ui.Click(f, "btn_pub_modify");
+            foreach (string cbx in new[] { "cbx_bpublisher", "cbx_apublisher", "cbx_tspublisher" })
+                Assert.Equal(new[] { "Ace Books", "Gollancz", "Tor" }, Items(f, cbx).OrderBy(x => x));
+            Ui.Select(f, "lbx_publisher", "Tor");
+            Ui.Answers.Enqueue("YES");
+            Ui.Click(f, "btn_pub_delete");
+            Assert.Equal(new[] { "Ace Books", "Gollancz" }, Items(f, "lbx_publisher"));
+            Assert.DoesNotContain("Tor", Items(f, "cbx_apublisher"));
+            Ui.Type(f, "tbx_publisher", "Goll");
+            Ui.Click(f, "btn_pub_search");
+            Assert.Equal(new[] { "Gollancz" }, Items(f, "lbx_publisher"));
+            Ui.Click(f, "btn_pub_clear");
+            Assert.Equal(2, Items(f, "lbx_publisher").Length);
+            Assert.DoesNotContain("Tor", Db("Ann", "pw"));
+        });
+    }
+
+    [Fact]
+    public void CategoriesStoreModifyDeleteSearchAndClear()
+    {
+        Ui.Run(() =>
+        {
+            main f = Start(NewUser("Ann", "ann@example.org", "pw"));
+            Store(f, "tbp_category", "tbx_category", "btn_cat_store", "Novel");
+            Ui.Type(f, "tbx_category", "Collection");
+            Ui.Get<CheckBox>(f, "chb_csubtitles").Checked = true;
+            Ui.Click(f, "btn_cat_store");
+            Store(f, "tbp_category", "tbx_category", "btn_cat_store", "Poetry");
+            Assert.Equal(new[] { "Collection", "Novel", "Poetry" }, Items(f, "lbx_category"));
+            Assert.Equal("3", Ui.Get<Label>(f, "lbl_category_count").Text);
+            Ui.Select(f, "lbx_category", "Collection");
+            Assert.True(Ui.Get<CheckBox>(f, "chb_csubtitles").Checked);
+            Ui.Select(f, "lbx_category", "Novel");
+            Assert.False(Ui.Get<CheckBox>(f, "chb_csubtitles").Checked);
+            Ui.Type(f, "tbx_category", "Novels");
+            Ui.Click(f, "btn_cat_modify");
+            foreach (string cbx in new[] { "cbx_category", "cbx_tscategory" })
+                Assert.Equal(new[] { "Collection", "Novels", "Poetry" }, Items(f, cbx).OrderBy(x => x));
+            Ui.Select(f, "lbx_category", "Poetry");
+            Ui.Answers.Enqueue("YES");
+            Ui.Click(f, "btn_cat_delete");
+            Assert.Equal(new[] { "Collection", "Novels" }, Items(f, "lbx_category"));
+            Assert.DoesNotContain("Poetry", Items(f, "cbx_category"));
+            Ui.Type(f, "tbx_category", "Nov");
+            Ui.Click(f, "btn_cat_search");
+            Assert.Equal(new[] { "Novels" }, Items(f, "lbx_category"));
+            Ui.Click(f, "btn_cat_clear");
+            Assert.Equal(2, Items(f, "lbx_category").Length);
+            Assert.Contains("(  catname)Collection(/  catname)(  catsubtitles)T(", Db("Ann", "pw"));
+        });
+    }
+}
