@@ -176,4 +176,110 @@ public class CollectionTests : AppTest
             Assert.Contains("(  catname)Collection(/  catname)(  catsubtitles)T(", Db("Ann", "pw"));
         });
     }
+
+    /// <summary>A member with authors Asimov and Herbert, series Dune (Herbert), publisher Ace, categories Novel and Collection (short stories).</summary>
+    main StartWithBasicData()
+    {
+        main f = Start(NewUser("Ann", "ann@example.org", "pw"));
+        foreach (string a in new[] { "Asimov", "Herbert" }) Store(f, "tbp_author", "tbx_author", "btn_aut_store", a);
+        Tab(f, "tbp_bookseries");
+        Ui.Type(f, "tbx_bookseries", "Dune");
+        Ui.Select(f, "cbx_sauthor", "Herbert");
+        Ui.Click(f, "btn_ser_store");
+        Store(f, "tbp_publisher", "tbx_publisher", "btn_pub_store", "Ace");
+        Store(f, "tbp_category", "tbx_category", "btn_cat_store", "Novel");
+        Ui.Type(f, "tbx_category", "Collection");
+        Ui.Get<CheckBox>(f, "chb_csubtitles").Checked = true;
+        Ui.Click(f, "btn_cat_store");
+        return f;
+    }
+
+    static void Book(main f, string title, string volumes, string pages, string author, string series, string category)
+    {
+        Tab(f, "tbp_book");
+        Ui.Type(f, "tbx_booktitle", title);
+        Ui.Type(f, "tbx_volumes", volumes);
+        if (series != null) Ui.Select(f, "cbx_series", series);
+        if (author != null) Ui.Select(f, "cbx_bauthor", author);
+        Ui.Select(f, "cbx_bpublisher", "Ace");
+        Ui.Select(f, "cbx_category", category);
+        if (pages != null) Ui.Type(f, "tbx_bpages", pages);
+        Ui.Click(f, "btn_book_store");
+    }
+
+    [Fact]
+    public void BooksWithAuthorsOrASeries()
+    {
+        Ui.Run(() =>
+        {
+            main f = StartWithBasicData();
+            Book(f, "Foundation", "1", "250", "Asimov", null, "Novel");
+            Book(f, "Dune Messiah", "2", "300", null, "Dune", "Novel");
+            Assert.Equal(new[] { "Dune Messiah", "Foundation" }, Items(f, "lbx_booktitles"));
+            Assert.Equal("2", Ui.Get<Label>(f, "lbl_books_count").Text);
+            Ui.Select(f, "lbx_booktitles", "Dune Messiah");
+            Assert.Equal("Dune", Ui.Get<ComboBox>(f, "cbx_series").SelectedItem);
+            Assert.Equal(new[] { "Herbert" }, Items(f, "lbx_bauthor_ser"));
+            Assert.Equal("2", Ui.Get<TextBox>(f, "tbx_volumes").Text);
+            Ui.Select(f, "lbx_booktitles", "Foundation");
+            Assert.Equal(new[] { "Asimov" }, Items(f, "lbx_bauthor"));
+            Assert.Equal("250", Ui.Get<TextBox>(f, "tbx_bpages").Text);
+            Assert.Equal("Ace", Ui.Get<ComboBox>(f, "cbx_bpublisher").SelectedItem);
+            Assert.False(On(f, "btn_book_modify"));
+            Ui.Type(f, "tbx_booktitle", "Foundation I");
+            Ui.Type(f, "tbx_bpages", "260");
+            Ui.Click(f, "btn_book_modify");
+            Assert.Equal(new[] { "Dune Messiah", "Foundation I" }, Items(f, "lbx_booktitles"));
+            string db = Db("Ann", "pw");
+            Assert.Contains("(  booktitle)Foundation I(/  booktitle)(  bookpages)260(", db);
+            Assert.Contains("(  reltype)B(", db);
+            Ui.Select(f, "lbx_booktitles", "Dune Messiah");
+            Ui.Answers.Enqueue("YES");
+            Ui.Click(f, "btn_book_delete");
+            Assert.Equal(new[] { "Foundation I" }, Items(f, "lbx_booktitles"));
+            Assert.DoesNotContain("Dune Messiah", Db("Ann", "pw"));
+            Book(f, "Foundation II", "1", "270", "Asimov", null, "Novel");
+            Ui.Type(f, "tbx_booktitle", "II");
+            Ui.Click(f, "btn_book_search");
+            Assert.Equal(new[] { "Foundation II" }, Items(f, "lbx_booktitles"));
+            Ui.Click(f, "btn_book_clear");
+            Assert.Equal(2, Items(f, "lbx_booktitles").Length);
+        });
+    }
+
+    [Fact]
+    public void BookShortStoriesSumToTheBooksPages()
+    {
+        Ui.Run(() =>
+        {
+            main f = StartWithBasicData();
+            Book(f, "Tales", "1", null, "Asimov", null, "Collection");
+            Ui.Select(f, "lbx_booktitles", "Tales");
+            Assert.False(Ui.Get<TextBox>(f, "tbx_bpages").Visible);
+            Tab(f, "tbp_bshortstory");
+            foreach (var st in new[] { new[] { "Robbie", "20" }, new[] { "Liar", "15" }, new[] { "Reason", "30" } })
+            {
+                Ui.Type(f, "tbx_bshortstory", st[0]);
+                Ui.Type(f, "tbx_bspages", st[1]);
+                Ui.Click(f, "btn_booksub_store");
+            }
+            Assert.Equal(new[] { "Liar", "Reason", "Robbie" }, Items(f, "lbx_bshortstories"));
+            Assert.Equal("65", Ui.Get<Label>(f, "lbl_bpages").Text);
+            Ui.Select(f, "lbx_bshortstories", "Liar");
+            Assert.Equal("15", Ui.Get<TextBox>(f, "tbx_bspages").Text);
+            Ui.Type(f, "tbx_bspages", "25");
+            Ui.Click(f, "btn_booksub_modify");
+            Ui.Select(f, "lbx_bshortstories", "Reason");
+            Ui.Answers.Enqueue("YES");
+            Ui.Click(f, "btn_booksub_delete");
+            Assert.Equal(new[] { "Liar", "Robbie" }, Items(f, "lbx_bshortstories"));
+            Assert.Equal("45", Ui.Get<Label>(f, "lbl_bpages").Text);
+            Ui.Type(f, "tbx_bshortstory", "Rob");
+            Ui.Click(f, "btn_booksub_search");
+            Assert.Equal(new[] { "Robbie" }, Items(f, "lbx_bshortstories"));
+            string db = Db("Ann", "pw");
+            Assert.Contains("(  subtitle)Liar(/  subtitle)(  subpages)25(", db);
+            Assert.DoesNotContain("Reason", db);
+        });
+    }
 }
