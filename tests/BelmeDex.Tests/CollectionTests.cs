@@ -282,4 +282,108 @@ public class CollectionTests : AppTest
             Assert.DoesNotContain("Reason", db);
         });
     }
+
+    static void Anthology(main f, string title)
+    {
+        Tab(f, "tbp_anthology");
+        Ui.Type(f, "tbx_anthology", title);
+        Ui.Select(f, "cbx_apublisher", "Ace");
+        Ui.Click(f, "btn_anto_store");
+    }
+
+    static void AnthologyStory(main f, string anthology, string title, string pages, params string[] authors)
+    {
+        Tab(f, "tbp_anthology");
+        Ui.Select(f, "lbx_anthologies", anthology);
+        Tab(f, "tbp_ashortstory");
+        Ui.Type(f, "tbx_ashortstory", title);
+        Ui.Type(f, "tbx_aspages", pages);
+        foreach (string a in authors) Ui.Select(f, "cbx_aauthor", a);
+        Ui.Click(f, "btn_antosub_store");
+    }
+
+    [Fact]
+    public void AnthologiesAndTheirStories()
+    {
+        Ui.Run(() =>
+        {
+            main f = StartWithBasicData();
+            Anthology(f, "Best of 1950");
+            Anthology(f, "Best of 1951");
+            Anthology(f, "Best of 1952");
+            Assert.Equal(new[] { "Best of 1950", "Best of 1951", "Best of 1952" }, Items(f, "lbx_anthologies"));
+            Assert.Equal("3", Ui.Get<Label>(f, "lbl_anthology_count").Text);
+            Ui.Select(f, "lbx_anthologies", "Best of 1952");
+            Ui.Type(f, "tbx_anthology", "Best of 1953");
+            Ui.Click(f, "btn_anto_modify");
+            Ui.Select(f, "lbx_anthologies", "Best of 1951");
+            Ui.Answers.Enqueue("YES");
+            Ui.Click(f, "btn_anto_delete");
+            Assert.Equal(new[] { "Best of 1950", "Best of 1953" }, Items(f, "lbx_anthologies"));
+            Ui.Type(f, "tbx_anthology", "1953");
+            Ui.Click(f, "btn_anto_search");
+            Assert.Equal(new[] { "Best of 1953" }, Items(f, "lbx_anthologies"));
+            Ui.Click(f, "btn_anto_clear");
+            Assert.Equal(2, Items(f, "lbx_anthologies").Length);
+            AnthologyStory(f, "Best of 1950", "Nightfall", "30", "Asimov");
+            AnthologyStory(f, "Best of 1950", "Sandworms", "20", "Herbert", "Asimov");
+            Assert.Equal(new[] { "Nightfall", "Sandworms" }, Items(f, "lbx_ashortstories"));
+            Assert.Equal("50", Ui.Get<Label>(f, "lbl_apages").Text);
+            Ui.Select(f, "lbx_ashortstories", "Sandworms");
+            Assert.Equal(new[] { "Asimov", "Herbert" }, Items(f, "lbx_aauthor").OrderBy(x => x));
+            Ui.Type(f, "tbx_aspages", "25");
+            Ui.Click(f, "btn_antosub_modify");
+            Ui.Select(f, "lbx_ashortstories", "Nightfall");
+            Ui.Answers.Enqueue("YES");
+            Ui.Click(f, "btn_antosub_delete");
+            Assert.Equal(new[] { "Sandworms" }, Items(f, "lbx_ashortstories"));
+            Assert.Equal("25", Ui.Get<Label>(f, "lbl_apages").Text);
+            string db = Db("Ann", "pw");
+            Assert.Contains("(  antosubname)Sandworms(/  antosubname)(  antosubpages)25(", db);
+            Assert.DoesNotContain("Nightfall", db);
+            Assert.Equal(2, db.Split(new[] { "(  reltype)A(" }, System.StringSplitOptions.None).Length - 1);
+            Assert.Contains("(  antoname)Best of 1953(/  antoname)", db);
+        });
+    }
+
+    [Fact]
+    public void SameStoryTitleUnderTwoParentsStaysTwoStories()
+    {
+        Ui.Run(() =>
+        {
+            main f = StartWithBasicData();
+            Anthology(f, "First");
+            Anthology(f, "Second");
+            AnthologyStory(f, "First", "Dune", "10", "Herbert");
+            AnthologyStory(f, "Second", "Dune", "40", "Asimov");
+            Tab(f, "tbp_anthology");
+            Ui.Select(f, "lbx_anthologies", "First");
+            Tab(f, "tbp_ashortstory");
+            Ui.Select(f, "lbx_ashortstories", "Dune");
+            Assert.Equal("10", Ui.Get<TextBox>(f, "tbx_aspages").Text);
+            Assert.Equal(new[] { "Herbert" }, Items(f, "lbx_aauthor"));
+            Ui.Answers.Enqueue("YES");
+            Ui.Click(f, "btn_antosub_delete");
+            string db = Db("Ann", "pw");
+            Assert.Contains("(  antosubname)Dune(/  antosubname)(  antosubpages)40(", db);
+            Assert.DoesNotContain("(  antosubpages)10(", db);
+            // Book short stories: the same title in two books keeps its own pages.
+            foreach (string t in new[] { "Tales", "More tales" }) Book(f, t, "1", null, "Asimov", null, "Collection");
+            foreach (var b in new[] { new[] { "Tales", "12" }, new[] { "More tales", "34" } })
+            {
+                Tab(f, "tbp_book");
+                Ui.Select(f, "lbx_booktitles", b[0]);
+                Tab(f, "tbp_bshortstory");
+                Ui.Type(f, "tbx_bshortstory", "Robbie");
+                Ui.Type(f, "tbx_bspages", b[1]);
+                Ui.Click(f, "btn_booksub_store");
+            }
+            Tab(f, "tbp_book");
+            Ui.Select(f, "lbx_booktitles", "Tales");
+            Tab(f, "tbp_bshortstory");
+            Ui.Select(f, "lbx_bshortstories", "Robbie");
+            Assert.Equal("12", Ui.Get<TextBox>(f, "tbx_bspages").Text);
+            Assert.True(On(f, "btn_booksub_delete"));
+        });
+    }
 }
