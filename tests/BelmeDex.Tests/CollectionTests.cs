@@ -283,11 +283,11 @@ public class CollectionTests : AppTest
         });
     }
 
-    static void Anthology(main f, string title)
+    static void Anthology(main f, string title, string publisher = "Ace")
     {
         Tab(f, "tbp_anthology");
         Ui.Type(f, "tbx_anthology", title);
-        Ui.Select(f, "cbx_apublisher", "Ace");
+        Ui.Select(f, "cbx_apublisher", publisher);
         Ui.Click(f, "btn_anto_store");
     }
 
@@ -384,6 +384,83 @@ public class CollectionTests : AppTest
             Ui.Select(f, "lbx_bshortstories", "Robbie");
             Assert.Equal("12", Ui.Get<TextBox>(f, "tbx_bspages").Text);
             Assert.True(On(f, "btn_booksub_delete"));
+        });
+    }
+
+    /// <summary>Runs an advanced search with the criteria set by set, after Clear; the hits as "code title".</summary>
+    static string[] Search(main f, System.Action set)
+    {
+        Tab(f, "tbp_advancedsearch");
+        if (On(f, "btn_advsearch_clear")) Ui.Click(f, "btn_advsearch_clear");
+        set();
+        Ui.Click(f, "btn_advsearch_search");
+        return Ui.Get<ListView>(f, "lvi_tstitles").Items.Cast<ListViewItem>()
+            .Select(i => i.SubItems[1].Text.Trim() + " " + i.Text).OrderBy(x => x).ToArray();
+    }
+
+    static void Open(main f, string title)
+    {
+        ListView l = Ui.Get<ListView>(f, "lvi_tstitles");
+        l.Items.Cast<ListViewItem>().First(i => i.Text == title).Selected = true;
+        typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(l, new object[] { System.EventArgs.Empty });
+    }
+
+    [Fact]
+    public void AdvancedSearchFindsAllFourKindsAndOpensThem()
+    {
+        Ui.Run(() =>
+        {
+            main f = StartWithBasicData();
+            Store(f, "tbp_publisher", "tbx_publisher", "btn_pub_store", "Tor");
+            Book(f, "Foundation", "1", "250", "Asimov", null, "Novel");
+            Book(f, "Dune Messiah", "2", "300", null, "Dune", "Novel");
+            Book(f, "Tales", "1", null, "Asimov", null, "Collection");
+            Ui.Select(f, "lbx_booktitles", "Tales");
+            Tab(f, "tbp_bshortstory");
+            Ui.Type(f, "tbx_bshortstory", "Robbie");
+            Ui.Type(f, "tbx_bspages", "20");
+            Ui.Click(f, "btn_booksub_store");
+            Anthology(f, "Best", "Tor");
+            AnthologyStory(f, "Best", "Nightfall", "30", "Asimov");
+            string bo = Ui.Get<string>(f, "txtbokco").Trim(), bs = Ui.Get<string>(f, "txtbonco").Trim(),
+                an = Ui.Get<string>(f, "txtantco").Trim(), ns = Ui.Get<string>(f, "txtannco").Trim();
+            Assert.Equal(new[] { an + " Best", bo + " Foundation", bo + " Tales", ns + " Nightfall", bs + " Robbie" }.OrderBy(x => x),
+                Search(f, () => Ui.Select(f, "cbx_tsauthor", "Asimov")));
+            Assert.Equal(new[] { bo + " Dune Messiah" }, Search(f, () => Ui.Select(f, "cbx_tsauthor", "Herbert")));
+            Assert.Equal(new[] { bs + " Robbie" }, Search(f, () => Ui.Type(f, "tbx_tsbooktitle", "robb")));
+            Assert.Equal(new[] { bo + " Dune Messiah" }, Search(f, () => Ui.Select(f, "cbx_tsseries", "Dune")));
+            Assert.Equal(new[] { an + " Best", ns + " Nightfall" }, Search(f, () => Ui.Select(f, "cbx_tspublisher", "Tor")));
+            Assert.Equal(new[] { bo + " Tales", bs + " Robbie" }.OrderBy(x => x), Search(f, () => Ui.Select(f, "cbx_tscategory", "Collection")));
+            // Anthologies have no volumes: that criterion sorts the books only.
+            Assert.Equal(new[] { an + " Best", ns + " Nightfall", bo + " Dune Messiah" }, Search(f, () => Ui.Type(f, "tbx_tsvolumes", "2")));
+            Assert.Equal(new[] { an + " Best", ns + " Nightfall" }, Search(f, () => Ui.Type(f, "tbx_tspages", "30")));
+            Assert.Equal("2", Ui.Get<Label>(f, "lbl_titles_count").Text);
+            Open(f, "Nightfall");
+            Assert.Equal("tbp_ashortstory", Ui.Get<TabControl>(f, "tbc_anthologies").SelectedTab.Name);
+            Assert.Equal("Nightfall", Ui.Get<ListBox>(f, "lbx_ashortstories").SelectedItem);
+            Assert.True(On(f, "btn_antosub_delete"));
+            Search(f, () => Ui.Select(f, "cbx_tsauthor", "Asimov"));
+            Open(f, "Robbie");
+            Assert.Equal("tbp_bshortstory", Ui.Get<TabControl>(f, "tbc_books").SelectedTab.Name);
+            Assert.Equal("Tales", Ui.Get<ListBox>(f, "lbx_booktitles").SelectedItem);
+            Assert.Equal("20", Ui.Get<TextBox>(f, "tbx_bspages").Text);
+            Assert.True(On(f, "btn_booksub_delete"));
+            Search(f, () => Ui.Select(f, "cbx_tsauthor", "Asimov"));
+            Open(f, "Foundation");
+            Assert.Equal("tbp_book", Ui.Get<TabControl>(f, "tbc_books").SelectedTab.Name);
+            Assert.Equal("250", Ui.Get<TextBox>(f, "tbx_bpages").Text);
+            Assert.True(On(f, "btn_book_delete"));
+            Search(f, () => Ui.Select(f, "cbx_tsauthor", "Asimov"));
+            Open(f, "Best");
+            Assert.Equal("tbp_anthology", Ui.Get<TabControl>(f, "tbc_anthologies").SelectedTab.Name);
+            Assert.Equal("Best", Ui.Get<ListBox>(f, "lbx_anthologies").SelectedItem);
+            Assert.Equal("Tor", Ui.Get<ComboBox>(f, "cbx_apublisher").SelectedItem);
+            Assert.False(On(f, "btn_anto_delete"));
+            Tab(f, "tbp_advancedsearch");
+            Ui.Click(f, "btn_abbreviations");
+            string box = Ui.Boxes.Last();
+            Assert.StartsWith("mboxinfo: ", box);
+            foreach (string code in new[] { bo, bs, an, ns }) Assert.Contains(code, box);
         });
     }
 }
