@@ -463,4 +463,56 @@ public class CollectionTests : AppTest
             foreach (string code in new[] { bo, bs, an, ns }) Assert.Contains(code, box);
         });
     }
+
+    [Fact]
+    public void RecordsInUseCannotBeDeletedAndTheFlagOfAUsedCategoryIsFixed()
+    {
+        Ui.Run(() =>
+        {
+            main f = StartWithBasicData();
+            Book(f, "Foundation", "1", "250", "Asimov", null, "Novel");
+            Book(f, "Dune Messiah", "1", "300", null, "Dune", "Novel");
+            Tab(f, "tbp_author");
+            Ui.Select(f, "lbx_authors", "Asimov");
+            Assert.False(On(f, "btn_aut_delete"));
+            Tab(f, "tbp_bookseries");
+            Ui.Select(f, "lbx_bookseries", "Dune");
+            Assert.False(On(f, "btn_ser_delete"));
+            Tab(f, "tbp_publisher");
+            Ui.Select(f, "lbx_publisher", "Ace");
+            Assert.False(On(f, "btn_pub_delete"));
+            Tab(f, "tbp_category");
+            Ui.Select(f, "lbx_category", "Collection");
+            Assert.True(On(f, "btn_cat_delete"));
+            Ui.Select(f, "lbx_category", "Novel");
+            Assert.False(On(f, "btn_cat_delete"));
+            CheckBox flag = Ui.Get<CheckBox>(f, "chb_csubtitles");
+            flag.Checked = true;
+            Assert.False(flag.Checked);
+            Assert.False(On(f, "btn_cat_modify"));
+            // A used category may still be renamed while its flag stays.
+            Ui.Type(f, "tbx_category", "Novels");
+            Ui.Click(f, "btn_cat_modify");
+            Assert.Contains("(  catname)Novels(/  catname)(  catsubtitles)F(", Db("Ann", "pw"));
+            // The number boxes keep digits only.
+            Tab(f, "tbp_book");
+            Ui.Type(f, "tbx_volumes", "1a2");
+            Assert.Equal("12", Ui.Get<TextBox>(f, "tbx_volumes").Text);
+        });
+    }
+
+    [Fact]
+    public void AChangeElsewhereGivesTheVersionConflictMessage()
+    {
+        Ui.Run(() =>
+        {
+            main f = Start(NewUser("Ann", "ann@example.org", "pw"));
+            int ann = Server.MemberIndex("Ann");
+            Server.Handle("bookdatabase", "oprauthor.php", "oprauthor.php?par1=" + ann + "&par3=pw&par4=" + Server.MemberVersion("Ann") + "&par5=Elsewhere");
+            Store(f, "tbp_author", "tbx_author", "btn_aut_store", "Asimov");
+            Assert.Contains(Ui.Boxes, b => b.StartsWith("mboxwarn_ok") && b.Contains("changed elsewhere"));
+            Assert.Empty(Items(f, "lbx_authors"));
+            Assert.DoesNotContain("Asimov", Db("Ann", "pw"));
+        });
+    }
 }
