@@ -2772,7 +2772,9 @@ namespace BelmeDex
 				{
 					cbx_user.Text = "";
 					tbx_passw.Text = "";
+					bl_inside_call = true;
 					cbx_user.Items.RemoveAt(i);
+					bl_inside_call = false;
 					break;
 				}
 			}

@@ -55,8 +55,8 @@ public static class Ui
         {
             Failure = null;
             try { body(); } catch (Exception ex) { error = ex; }
-            finally { done.Set(); }
             if (Failure != null) error = error == null ? Failure : new AggregateException(error, Failure);
+            done.Set();
         });
         if (!done.Wait(TimeSpan.FromMinutes(1)))
             throw new TimeoutException("UI work did not finish; boxes: " + string.Join(" | ", Boxes));

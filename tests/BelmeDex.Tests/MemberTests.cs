@@ -1,0 +1,128 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using BelmeDex;
+using Xunit;
+
+/// <summary>Member jobs J3-J7: log in and out, saved users, forgotten password, own data, general settings.</summary>
+public class MemberTests : AppTest
+{
+    /// <summary>A member made straight on the stand-in (e-mail name@example.org), with one author in its collection.</summary>
+    protected void Member(string name, string password, string author = null)
+    {
+        Server.Handle("general", "usercreate.php", "?par1=" + name + "&par2=" + password + "&par3=" + name.ToLower() + "@example.org&par4=English");
+        if (author != null)
+            Server.Handle("bookdatabase", "oprauthor.php", "?par1=" + Server.MemberIndex(name) + "&par3=" + password + "&par4=" + Server.MemberVersion(name) + "&par5=" + author);
+    }
+
+    protected static void Menu(main f, string name, string item = null)
+    {
+        var m = Ui.Get<ToolStripMenuItem>(f, name);
+        Assert.True(m.Enabled, name + " is disabled");
+        (item == null ? m : m.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == item)).PerformClick();
+    }
+
+    protected static Action<settings> LoginSaved(string name, string password, string box) => s =>
+    {
+        Ui.Type(s, "cbx_user", name);
+        Ui.Type(s, "tbx_passw", password);
+        Ui.Get<CheckBox>(s, box).Checked = true;
+        Ui.Click(s, "btn_login");
+    };
+
+    string UsersDat => Path.Combine(Home, ".config", "DranoLix BookDatabase", "users.dat");
+
+    [Fact]
+    public void LoginLoadsTheCollectionAndLogoutBlanksIt()
+    {
+        Member("Ann", "pw1", "Tolkien");
+        Ui.Run(() =>
+        {
+            main f = Start(Login("Ann", "pw1"));
+            Assert.Equal("Ann", Ui.Get<Label>(f, "lbl_username").Text);
+            Assert.True(Ui.Get<TabControl>(f, "tbc_main").Enabled);
+            Assert.Equal(new object[] { "Tolkien" }, Ui.Get<ListBox>(f, "lbx_authors").Items.Cast<object>());
+            Menu(f, "mnu_tools_logout");
+            Assert.Null(f._activeuser);
+            Assert.Equal("", Ui.Get<Label>(f, "lbl_username").Text);
+            Assert.False(Ui.Get<TabControl>(f, "tbc_main").Enabled);
+            Assert.Empty(Ui.Get<ListBox>(f, "lbx_authors").Items);
+            Assert.Empty(Ui.Boxes);
+        });
+    }
+
+    [Fact]
+    public void UnknownMemberAndBlockAfterFiveWrongPasswordsHaveTheirMessages()
+    {
+        Member("Ann", "pw1");
+        Ui.Run(() =>
+        {
+            main f = Start(s =>
+            {
+                Login("Bob", "pw1")(s);
+                for (int i = 0; i < 6; i++) Login("Ann", "wrong")(s);
+                Login("Ann", "pw1")(s);
+            });
+            Assert.Equal("mboxwarn_ok: The user 'Bob' does not exist.", Ui.Boxes[0]);
+            Assert.All(Ui.Boxes.Skip(1).Take(4), b => Assert.Equal("mboxwarn_ok: Wrong password.", b));
+            Assert.Equal("mboxwarn_ok: Too many wrong passwords. Your account is blocked for 10 minutes.", Ui.Boxes[5]);
+            Assert.All(Ui.Boxes.Skip(6).Take(2), b => Assert.Matches("^mboxwarn_ok: Your account is still blocked. Minutes left: (9|10)$", b));
+            Assert.Null(f._activeuser);
+        });
+    }
+
+    [Fact]
+    public void SavedUsersLogInAtStartChangeAndAreRemoved()
+    {
+        Member("Ann", "pw1", "Tolkien");
+        Member("Bob", "pw2", "Pratchett");
+        Ui.Run(() =>
+        {
+            Stop(Start(LoginSaved("Bob", "pw2", "chb_save_passw")));
+            main f = Start(LoginSaved("Ann", "pw1", "chb_auto_login"));
+            Assert.True(File.Exists(UsersDat));
+            Stop(f);
+            Ui.Boxes.Clear();
+            f = Start();
+            Assert.Empty(Ui.Boxes);
+            Assert.Equal("Ann", Ui.Get<Label>(f, "lbl_username").Text);
+            Assert.Equal(new object[] { "Tolkien" }, Ui.Get<ListBox>(f, "lbx_authors").Items.Cast<object>());
+            Menu(f, "mnu_tools_change_user", "Bob");
+            Assert.Equal("Bob", Ui.Get<Label>(f, "lbl_username").Text);
+            Assert.Equal(new object[] { "Pratchett" }, Ui.Get<ListBox>(f, "lbx_authors").Items.Cast<object>());
+            Menu(f, "mnu_tools_logout");
+            Ui.Answers.Enqueue("YES");
+            Ui.OnSettings.Enqueue(s =>
+            {
+                Ui.Type(s, "cbx_user", "Ann");
+                Ui.Click(s, "btn_remove_user");
+            });
+            Menu(f, "mnu_tools_settings");
+            Assert.Equal("mboxwarn_yn: Remove the user 'Ann' from the saved users on this computer?", Ui.Boxes.Single());
+            Assert.Equal(new[] { "Bob" }, f._users.items.Select(u => u.name));
+            Stop(f);
+            f = Start(s => Assert.Equal(new object[] { "Bob" }, Ui.Get<ComboBox>(s, "cbx_user").Items.Cast<object>()));
+            Assert.Null(f._activeuser);
+        });
+    }
+
+    [Fact]
+    public void ForgotPasswordMailsKnownAddressesOnly()
+    {
+        Member("Ann", "pw1");
+        Ui.Run(() =>
+        {
+            Start(s =>
+            {
+                Ui.Type(s, "tbx_forgot_pass_email", "nobody@example.org");
+                Ui.Click(s, "btn_forgot_passw");
+                Ui.Type(s, "tbx_forgot_pass_email", "Ann@example.org");
+                Ui.Click(s, "btn_forgot_passw");
+            });
+            Assert.Equal("mboxwarn_ok: This e-mail address is not registered.", Ui.Boxes[0]);
+            Assert.Equal("mboxinfo: A new password has been sent to ann@example.org", Ui.Boxes[1]);
+            Assert.Contains("your password is: pw1", Server.LastMail);
+        });
+    }
+}
