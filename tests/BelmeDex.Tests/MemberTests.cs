@@ -125,4 +125,67 @@ public class MemberTests : AppTest
             Assert.Contains("your password is: pw1", Server.LastMail);
         });
     }
+
+    [Fact]
+    public void OwnDataChangeRenamesTheMemberAndRefusesATakenName()
+    {
+        Member("Ann", "pw1");
+        Member("Bob", "pw2");
+        Ui.Run(() =>
+        {
+            main f = Start(LoginSaved("Ann", "pw1", "chb_save_user"));
+            Ui.OnSettings.Enqueue(s =>
+            {
+                Ui.Type(s, "tbx_corr_user", "BOB");
+                Ui.Click(s, "btn_update");
+                Ui.Type(s, "tbx_corr_user", "Anna");
+                Ui.Type(s, "tbx_corr_passw_1", "pw9");
+                Ui.Type(s, "tbx_corr_passw_2", "pw9");
+                Ui.Click(s, "btn_update");
+            });
+            Menu(f, "mnu_tools_settings");
+            Assert.Equal(new[] { "mboxwarn_ok: The user name 'BOB' already exists.",
+                "mboxinfo: The user 'Ann' is now called 'Anna'. The data have been updated." }, Ui.Boxes);
+            Assert.Equal("Anna", Ui.Get<Label>(f, "lbl_username").Text);
+            Assert.Equal(1, Server.MemberIndex("Anna"));
+            Stop(f);
+            f = Start(s =>
+            {
+                Assert.Equal(new object[] { "Anna" }, Ui.Get<ComboBox>(s, "cbx_user").Items.Cast<object>());
+                Login("Anna", "pw9")(s);
+            });
+            Assert.Equal("Anna", f._activeuser.name);
+        });
+    }
+
+    [Fact]
+    public void GeneralSettingsSurviveARestartAndCapitalsReachTheServer()
+    {
+        Member("Ann", "pw1");
+        Func<object> run = () => Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run")?.GetValue("BelmeDex");
+        Ui.Run(() =>
+        {
+            main f = Start(LoginSaved("Ann", "pw1", "chb_auto_login"));
+            Ui.OnSettings.Enqueue(s =>
+            {
+                foreach (string c in new[] { "chb_topmost", "chb_start_with_windows", "chb_capitalise_first", "chb_capitalise_author" })
+                    Ui.Get<CheckBox>(s, c).Checked = true;
+                Ui.Get<CheckBox>(s, "chb_show_eye").Checked = false;
+            });
+            Menu(f, "mnu_tools_settings");
+            Assert.NotNull(run());
+            Assert.Equal("2", Server.MemberVersion("Ann"));
+            Stop(f);
+            f = Start();
+            Assert.True(f.TopMost);
+            Assert.False(f._control.showeye);
+            Assert.True(f._activeuser.first_letter_capital && f._activeuser.all_letter_capitals);
+            Ui.Type(f, "tbx_author", "le guin");
+            Assert.Equal("Le Guin", Ui.Get<TextBox>(f, "tbx_author").Text);
+            Ui.OnSettings.Enqueue(s => Ui.Get<CheckBox>(s, "chb_start_with_windows").Checked = false);
+            Menu(f, "mnu_tools_settings");
+            Assert.Null(run());
+            Assert.Empty(Ui.Boxes);
+        });
+    }
 }
