@@ -5,8 +5,8 @@ using System.Windows.Forms;
 using BelmeDex;
 using Xunit;
 
-/// <summary>Member jobs J3-J7: log in and out, saved users, forgotten password, own data, general settings.</summary>
-public class MemberTests : AppTest
+/// <summary>Helpers of the member jobs' tests.</summary>
+public abstract class MemberTest : AppTest
 {
     /// <summary>A member made straight on the stand-in (e-mail name@example.org), with one author in its collection.</summary>
     protected void Member(string name, string password, string author = null)
@@ -31,6 +31,11 @@ public class MemberTests : AppTest
         Ui.Click(s, "btn_login");
     };
 
+}
+
+/// <summary>Member jobs J3-J7: log in and out, saved users, forgotten password, own data, general settings.</summary>
+public class MemberTests : MemberTest
+{
     string UsersDat => Path.Combine(Home, ".config", "DranoLix BookDatabase", "users.dat");
 
     [Fact]
