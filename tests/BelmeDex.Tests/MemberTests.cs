@@ -8,7 +8,7 @@ using Xunit;
 /// <summary>Helpers of the member jobs' tests.</summary>
 public abstract class MemberTest : AppTest
 {
-    /// <summary>A member made straight on the stand-in (e-mail name@example.org), with one author in its collection.</summary>
+    /// <summary>A member made straight on the stand-in (e-mail name@example.org), with an author in its collection if one is given.</summary>
     protected void Member(string name, string password, string author = null)
     {
         Server.Handle("general", "usercreate.php", "?par1=" + name + "&par2=" + password + "&par3=" + name.ToLower() + "@example.org&par4=English");
@@ -30,7 +30,6 @@ public abstract class MemberTest : AppTest
         Ui.Get<CheckBox>(s, box).Checked = true;
         Ui.Click(s, "btn_login");
     };
-
 }
 
 /// <summary>Member jobs J3-J7: log in and out, saved users, forgotten password, own data, general settings.</summary>
