@@ -19,11 +19,22 @@ public class AccountTests : AppTest
     }
 
     [Fact]
-    public void TakenNameIsRefused()
+    public void TakenNameIsRefusedAndABadEmailKeepsStoreDisabled()
     {
         Ui.Run(() =>
         {
             main f = Start(NewUser("Ann", "ann@example.org", "pw1"));
+            Stop(f);
+            bool storeWithBadEmail = true;
+            f = Start(s =>
+            {
+                Ui.Type(s, "tbx_new_user", "Bob");
+                Ui.Type(s, "tbx_new_passw_1", "pw2");
+                Ui.Type(s, "tbx_new_passw_2", "pw2");
+                Ui.Type(s, "tbx_new_email", "bob@");
+                storeWithBadEmail = Ui.Get<Button>(s, "btn_create_user").Enabled;
+            });
+            Assert.False(storeWithBadEmail);
             Stop(f);
             f = Start(NewUser("ANN", "other@example.org", "pw2"));
             Assert.Contains(Ui.Boxes, b => b.StartsWith("mboxwarn_ok") && b.Contains("already exists"));
