@@ -35,8 +35,6 @@ public abstract class MemberTest : AppTest
 /// <summary>Member jobs J3-J7: log in and out, saved users, forgotten password, own data, general settings.</summary>
 public class MemberTests : MemberTest
 {
-    string UsersDat => Path.Combine(Home, ".config", "DranoLix BookDatabase", "users.dat");
-
     [Fact]
     public void LoginLoadsTheCollectionAndLogoutBlanksIt()
     {
@@ -85,7 +83,7 @@ public class MemberTests : MemberTest
         {
             Stop(Start(LoginSaved("Bob", "pw2", "chb_save_passw")));
             main f = Start(LoginSaved("Ann", "pw1", "chb_auto_login"));
-            Assert.True(File.Exists(UsersDat));
+            Assert.True(File.Exists(f.st_curr_dir + "\\users.dat"));
             Stop(f);
             Ui.Boxes.Clear();
             f = Start();
