@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Builds the program and the book service stand-in, starts the stand-in on 127.0.0.1:${PORT:-8765}
-# and the program pointed at it (under Xvfb when there is no display).
+# and the program pointed at it (under Xvfb when there is no display). Without xdg-open, links go to
+# the opener stand-in in stubs/browser.
 set -euo pipefail
 cd "$(dirname "$0")"
 PORT=${PORT:-8765}
@@ -11,6 +12,7 @@ SERVER=$!
 trap 'kill $SERVER 2>/dev/null' EXIT
 sleep 2
 export BOOKSERVICE_URL="http://127.0.0.1:$PORT/" MONO_IOMAP=all
+command -v xdg-open >/dev/null || export PATH="$PWD/stubs/browser:$PATH"
 if [ -n "${DISPLAY:-}" ]; then
     mono src/bin/Debug/net48/BelmeDex.exe
 else

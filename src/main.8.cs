@@ -588,7 +588,16 @@ namespace BelmeDex {
 		}
 
 		private void pbx_logo_Click(object sender, EventArgs e) {
-			System.Diagnostics.Process.Start("http://www.bookvendor.example");
+			pr_open_link("http://www.bookvendor.example");
+		}
+
+		public void pr_open_link(string par_url) {
+			try {
+				System.Diagnostics.Process.Start(par_url);
+			}
+			catch (System.ComponentModel.Win32Exception) {
+				System.Diagnostics.Process.Start("xdg-open", par_url);
+			}
 		}
 
 		private void tm_commercials_Tick(object sender, EventArgs e) {
@@ -605,7 +614,7 @@ namespace BelmeDex {
 				|| (uri_link.Scheme != Uri.UriSchemeHttp && uri_link.Scheme != Uri.UriSchemeHttps)) {
 				return;
 			}
-			System.Diagnostics.Process.Start(uri_link.AbsoluteUri);
+			pr_open_link(uri_link.AbsoluteUri);
 		}
 
 		private void cbx_category_Enter(object sender, EventArgs e) {

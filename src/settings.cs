@@ -1746,7 +1746,7 @@ namespace BelmeDex
 
 		private void pbx_logo_Click(object sender, EventArgs e)
 		{
-			System.Diagnostics.Process.Start("http://www.dranolix.example");
+			frm_main.pr_open_link("http://www.dranolix.example");
 		}
 
 		private void input_TextChanged(object sender, EventArgs e)

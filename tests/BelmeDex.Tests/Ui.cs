@@ -124,6 +124,8 @@ public abstract class AppTest : IDisposable
 {
     protected readonly BookServiceStub.BookService Server;
     protected readonly string Home;
+    /// <summary>The project's root folder.</summary>
+    protected readonly string Root;
     readonly List<main> forms = new List<main>();
 
     protected AppTest()
@@ -132,9 +134,9 @@ public abstract class AppTest : IDisposable
         l.Start();
         int port = ((IPEndPoint)l.LocalEndpoint).Port;
         l.Stop();
-        string dir = AppDomain.CurrentDomain.BaseDirectory;
-        while (!File.Exists(Path.Combine(dir, "src", "languages.xml"))) dir = Path.GetDirectoryName(dir);
-        Server = new BookServiceStub.BookService(Path.Combine(dir, "src", "languages.xml"));
+        Root = AppDomain.CurrentDomain.BaseDirectory;
+        while (!File.Exists(Path.Combine(Root, "src", "languages.xml"))) Root = Path.GetDirectoryName(Root);
+        Server = new BookServiceStub.BookService(Path.Combine(Root, "src", "languages.xml"));
         Server.Start(port);
         Home = Path.Combine(Path.GetTempPath(), "belmedex-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(Home);

@@ -1,7 +1,8 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
+using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using BelmeDex;
 using Xunit;
@@ -11,17 +12,31 @@ public class WindowTests : MemberTest
 {
     const BindingFlags Hidden = BindingFlags.Instance | BindingFlags.NonPublic;
 
-    static void Fire(main f, string control) =>
-        typeof(Control).GetMethod("OnClick", Hidden).Invoke(Ui.Get<Control>(f, control), new object[] { EventArgs.Empty });
-
     static void Tick(main f) => typeof(main).GetMethod("tm_commercials_Tick", Hidden).Invoke(f, new object[] { null, EventArgs.Empty });
 
-    /// <summary>There is no browser here: Mono's Process.Start of a link throws, so the click must end in Process.Start.</summary>
-    static void OpensLink(main f, string control, string handler)
+    [DllImport("libc")] static extern int dup(int fd);
+    [DllImport("libc")] static extern int dup2(int fd, int to);
+    [DllImport("libc")] static extern int close(int fd);
+
+    /// <summary>
+    /// Clicks the control and returns what the opener stand-in, found through the PATH as start.sh
+    /// puts it there, printed to the program's standard output (caught in a file meanwhile).
+    /// </summary>
+    string Opened(object owner, string control)
     {
-        var e = Assert.Throws<TargetInvocationException>(() => Fire(f, control)).InnerException;
-        Assert.IsType<Win32Exception>(e);
-        Assert.Matches("Process.Start[^\n]*\n[^\n]*main." + handler, e.StackTrace);
+        string browser = Path.Combine(Root, "stubs", "browser"), path = Environment.GetEnvironmentVariable("PATH");
+        if (!path.StartsWith(browser)) Environment.SetEnvironmentVariable("PATH", browser + ":" + path);
+        string file = Path.Combine(Home, "opened.txt");
+        Console.Out.Flush();
+        using (var fs = new FileStream(file, FileMode.Create, FileAccess.Write, FileShare.ReadWrite))
+        {
+            int saved = dup(1);
+            dup2((int)fs.SafeFileHandle.DangerousGetHandle(), 1);
+            try { typeof(Control).GetMethod("OnClick", Hidden).Invoke(Ui.Get<Control>(owner, control), new object[] { EventArgs.Empty }); }
+            finally { dup2(saved, 1); close(saved); }
+        }
+        for (int i = 0; i < 100 && !File.ReadAllText(file).EndsWith("\n"); i++) System.Threading.Thread.Sleep(50);
+        return File.ReadAllText(file).Trim();
     }
 
     static string Tags(main f) => Ui.Get<PictureBox>(f, "pbx_comm_1").Tag + "," + Ui.Get<PictureBox>(f, "pbx_comm_2").Tag;
@@ -41,7 +56,9 @@ public class WindowTests : MemberTest
             Tick(f);
             Assert.Equal("2,0", Tags(f));
             Assert.Same(f._commercials.items[0].image, Ui.Get<PictureBox>(f, "pbx_comm_2").Image);
-            OpensLink(f, "pbx_comm_1", "pbx_comm_Click");
+            string link = f._commercials.items[Convert.ToInt32(Ui.Get<PictureBox>(f, "pbx_comm_1").Tag)].link;
+            Assert.Equal("opened " + link, Opened(f, "pbx_comm_1"));
+            Assert.True(f.Visible);
             Server.SetPaying("Ann", true);
             Menu(f, "mnu_tools_logout");
             Ui.OnSettings.Enqueue(Login("Ann", "pw1"));
@@ -72,6 +89,17 @@ public class WindowTests : MemberTest
     [Fact]
     public void LogoLinksOut()
     {
-        Ui.Run(() => OpensLink(Start(), "pbx_logo", "pbx_logo_Click"));
+        Ui.Run(() =>
+        {
+            string opened = null;
+            main f = Start(s =>
+            {
+                opened = Opened(s, "pbx_logo");
+                Assert.True(s.Visible);
+            });
+            Assert.Equal("opened http://www.dranolix.example", opened);
+            Assert.Equal("opened http://www.bookvendor.example", Opened(f, "pbx_logo"));
+            Assert.True(f.Visible);
+        });
     }
 }
