@@ -841,6 +841,7 @@ public void pr_load_antology(string par_title, long par_index) {
 			pr_enable_all(t);
 			}
 		}
+	pr_handle_anthology_buttons();
 	}
 private void pr_load_antologyshortstory(string par_title, long par_index) {
 // ------------------------------------------------------------------------

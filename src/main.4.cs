@@ -664,6 +664,7 @@ namespace BelmeDex
             }
 
             pr_load_bookdata(_activeuser.index);
+            pr_commercials();
             bl_suspend_cbx_database = false;
         }
 

@@ -670,8 +670,9 @@ namespace BelmeDex
                             mdf = true;
                         }
                     }
-                    // Delete is offered only when nothing differs from the stored short story.
-                    del = !mdf;
+                    // Delete is offered only when the title box holds the selected short story and
+                    // nothing differs from it.
+                    del = !mdf && lbx_ashortstories.SelectedItem.ToString().ToUpper() == tbx_ashortstory.Text.Trim().ToUpper();
                 }
             }
             else
@@ -854,7 +855,7 @@ namespace BelmeDex
                     {
                         mdf = true;
                     }
-                    del = !mdf;
+                    del = !mdf && lbx_bshortstories.SelectedItem.ToString() == tbx_bshortstory.Text.Trim();
                 }
             }
             else 

@@ -1660,6 +1660,10 @@ namespace BelmeDex
 				tbx_corr_passw_1.Text = frm_main._activeuser.password;
 				tbx_corr_passw_2.Text = frm_main._activeuser.password;
 				cbx_language.Text = frm_main._activeuser.language;
+				bl_inside_call = true;
+				chb_capitalise_first.Checked = frm_main._activeuser.first_letter_capital;
+				chb_capitalise_author.Checked = frm_main._activeuser.all_letter_capitals;
+				bl_inside_call = false;
                 chb_capitalise_first.Enabled = true;
                 chb_capitalise_author.Enabled = true;
 			}

@@ -267,6 +267,9 @@ public class CollectionTests : AppTest
             Assert.Equal("65", Ui.Get<Label>(f, "lbl_bpages").Text);
             Ui.Select(f, "lbx_bshortstories", "Liar");
             Assert.Equal("15", Ui.Get<TextBox>(f, "tbx_bspages").Text);
+            Ui.Type(f, "tbx_bshortstory", "Robbie");
+            Assert.False(On(f, "btn_booksub_delete"));
+            Ui.Type(f, "tbx_bshortstory", "Liar");
             Ui.Type(f, "tbx_bspages", "25");
             Ui.Click(f, "btn_booksub_modify");
             Ui.Select(f, "lbx_bshortstories", "Reason");
@@ -326,11 +329,16 @@ public class CollectionTests : AppTest
             Ui.Click(f, "btn_anto_clear");
             Assert.Equal(2, Items(f, "lbx_anthologies").Length);
             AnthologyStory(f, "Best of 1950", "Nightfall", "30", "Asimov");
+            Tab(f, "tbp_anthology");
+            Assert.False(On(f, "btn_anto_delete"));
             AnthologyStory(f, "Best of 1950", "Sandworms", "20", "Herbert", "Asimov");
             Assert.Equal(new[] { "Nightfall", "Sandworms" }, Items(f, "lbx_ashortstories"));
             Assert.Equal("50", Ui.Get<Label>(f, "lbl_apages").Text);
             Ui.Select(f, "lbx_ashortstories", "Sandworms");
             Assert.Equal(new[] { "Asimov", "Herbert" }, Items(f, "lbx_aauthor").OrderBy(x => x));
+            Ui.Type(f, "tbx_ashortstory", "Nightfall");
+            Assert.False(On(f, "btn_antosub_delete"));
+            Ui.Type(f, "tbx_ashortstory", "Sandworms");
             Ui.Type(f, "tbx_aspages", "25");
             Ui.Click(f, "btn_antosub_modify");
             Ui.Select(f, "lbx_ashortstories", "Nightfall");

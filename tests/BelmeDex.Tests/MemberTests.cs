@@ -188,6 +188,19 @@ public class MemberTests : MemberTest
             Menu(f, "mnu_tools_settings");
             Assert.Null(run());
             Assert.Empty(Ui.Boxes);
+            // Logged in inside the dialog: the boxes show the member's stored flags, and one box changes one flag.
+            Server.Handle("bookdatabase", "userchangebdb.php", "?par1=" + Server.MemberIndex("Ann") + "&par3=pw1&par4=" + Server.MemberVersion("Ann") + "&par5=T&par6=F");
+            Menu(f, "mnu_tools_logout");
+            bool[] shown = null;
+            Ui.OnSettings.Enqueue(s =>
+            {
+                Login("Ann", "pw1")(s);
+                shown = new[] { Ui.Get<CheckBox>(s, "chb_capitalise_first").Checked, Ui.Get<CheckBox>(s, "chb_capitalise_author").Checked };
+                Ui.Get<CheckBox>(s, "chb_capitalise_first").Checked = false;
+            });
+            Menu(f, "mnu_tools_settings");
+            Assert.Equal(new[] { true, false }, shown);
+            Assert.Contains("(  firstletter)F(/  firstletter)(  allletters)F(", Server.Handle("bookdatabase", "userloginbdb.php", "?par1=-1&par2=Ann&par3=pw1"));
         });
     }
 }
