@@ -188,7 +188,7 @@ namespace BelmeDex
                 tm_setposition.Enabled = false; 
             }
             this.Location = par_location;
-            this.Size = _control.lastsize;
+            this.Size = new Size(Math.Max(_control.lastsize.Width, this.MinimumSize.Width), Math.Max(_control.lastsize.Height, this.MinimumSize.Height));
         }
         
         public bool fn_compare_monitors(monitor par_mon1, monitor par_mon2) 

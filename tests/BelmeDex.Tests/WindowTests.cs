@@ -33,6 +33,7 @@ public class WindowTests : MemberTest
         Ui.Run(() =>
         {
             main f = Start(Login("Ann", "pw1"));
+            Assert.True(f.Width >= f.MinimumSize.Width && f.Height >= f.MinimumSize.Height, f.Size + " is below the minimum " + f.MinimumSize);
             Assert.True(Ui.Get<PictureBox>(f, "pbx_comm_2").Visible && Ui.Get<Timer>(f, "tm_commercials").Enabled);
             Assert.NotNull(Ui.Get<PictureBox>(f, "pbx_comm_2").Image);
             Assert.Equal("0,1", Tags(f));
