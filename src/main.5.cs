@@ -669,10 +669,10 @@ namespace BelmeDex
                         {
                             mdf = true;
                         }
+                        // Delete is offered only when the title box holds the selected short story
+                        // and nothing differs from it.
+                        del = !mdf;
                     }
-                    // Delete is offered only when the title box holds the selected short story and
-                    // nothing differs from it.
-                    del = !mdf && lbx_ashortstories.SelectedItem.ToString().ToUpper() == tbx_ashortstory.Text.Trim().ToUpper();
                 }
             }
             else

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BelmeDex;
 using Xunit;
@@ -15,6 +16,10 @@ public abstract class MemberTest : AppTest
         if (author != null)
             Server.Handle("bookdatabase", "oprauthor.php", "?par1=" + Server.MemberIndex(name) + "&par3=" + password + "&par4=" + Server.MemberVersion(name) + "&par5=" + author);
     }
+
+    /// <summary>One tick of the ad timer.</summary>
+    protected static void Tick(main f) =>
+        typeof(main).GetMethod("tm_commercials_Tick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
 
     protected static void Menu(main f, string name, string item = null)
     {

@@ -1,6 +1,4 @@
-using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using BelmeDex;
 using Xunit;
@@ -44,7 +42,7 @@ public class SharingTests : MemberTest
             Menu(f, "mnu_tools_settings");
             Assert.Equal(new object[] { "  Own database" }, Databases(f));
             Assert.Equal(new object[] { "Pratchett" }, Ui.Get<ListBox>(f, "lbx_authors").Items.Cast<object>());
-            typeof(main).GetMethod("tm_commercials_Tick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+            Tick(f);
             Assert.NotNull(Ui.Get<PictureBox>(f, "pbx_comm_1").Image);
             Assert.NotNull(Ui.Get<PictureBox>(f, "pbx_comm_2").Image);
             Ui.OnSettings.Enqueue(s =>

@@ -12,8 +12,6 @@ public class WindowTests : MemberTest
 {
     const BindingFlags Hidden = BindingFlags.Instance | BindingFlags.NonPublic;
 
-    static void Tick(main f) => typeof(main).GetMethod("tm_commercials_Tick", Hidden).Invoke(f, new object[] { null, EventArgs.Empty });
-
     [DllImport("libc")] static extern int dup(int fd);
     [DllImport("libc")] static extern int dup2(int fd, int to);
     [DllImport("libc")] static extern int close(int fd);
