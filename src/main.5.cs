@@ -153,9 +153,9 @@ namespace BelmeDex
             {
                 // Otherwise the free space is scaled proportionally: for an old width 1920, form
                 // 800 and x 560, x on a 1280 wide monitor is (1280-800)*560/1120 = 240 plus the
-                // monitor's x. The division fails when the form is exactly as wide as the old
-                // monitor.
-                newx = (window_monitor.width - formsize.X) * (lastpos.X - _control.refmonitor.x) / (_control.refmonitor.width - formsize.X) + window_monitor.x;
+                // monitor's x. A form exactly as wide as the old monitor sits at its left edge and
+                // goes to the new monitor's x.
+                newx = (window_monitor.width - formsize.X) * (lastpos.X - _control.refmonitor.x) / Math.Max(1, _control.refmonitor.width - formsize.X) + window_monitor.x;
             }
             if (lastpos.Y < _control.refmonitor.y) 
             {
@@ -167,7 +167,7 @@ namespace BelmeDex
             }
             else 
             {
-                newy = (window_monitor.height - formsize.Y) * (lastpos.Y - _control.refmonitor.y) / (_control.refmonitor.height - formsize.Y) + window_monitor.y;
+                newy = (window_monitor.height - formsize.Y) * (lastpos.Y - _control.refmonitor.y) / Math.Max(1, _control.refmonitor.height - formsize.Y) + window_monitor.y;
             }
             // Clamps to -5 so a scaled offset never pushes the title bar far off screen.
             if (newx < -5) newx = -5;
@@ -207,9 +207,9 @@ namespace BelmeDex
         public void pr_set_ref() 
         {
             pr_load_monitors();
-            // Uses the exact-match search, so refmonitor is null when the corner lies on no
-            // monitor.
-            _control.refmonitor = fn_find_monitor(new Point(this.Bounds.X, this.Bounds.Y), true);
+            // Uses the exact-match search; when the corner lies on no monitor the origin monitor,
+            // as in the default settings, is the reference.
+            _control.refmonitor = fn_find_monitor(new Point(this.Bounds.X, this.Bounds.Y), true) ?? _monitor_zero;
             _control.lastposition = new Point(this.Bounds.X, this.Bounds.Y);
             _control.border_x = false;
             // Border flags mark that the window reached the right or bottom extent of the full

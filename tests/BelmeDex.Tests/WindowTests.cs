@@ -82,6 +82,22 @@ public class WindowTests : MemberTest
             Application.DoEvents();
             Assert.Equal(new Point(60, 40), f.Location);
             Assert.Equal(new Size(1000, 700), f.Size);
+            // A window as wide as its monitor, at its left edge, then a wider monitor.
+            f.Location = new Point(0, 40);
+            Menu(f, "mnu_tools_exit");
+            Stop(f);
+            string file = Path.Combine(f.st_curr_dir, "control.dat");
+            File.WriteAllText(file, File.ReadAllText(file).Replace("<width>" + Screen.PrimaryScreen.Bounds.Width + "</width>", "<width>1000</width>"));
+            f = Start(Login("Ann", "pw1"));
+            Application.DoEvents();
+            Assert.Equal(new Point(0, 40), f.Location);
+            // A corner on no monitor.
+            f.Location = new Point(Screen.PrimaryScreen.Bounds.Width + 100, 40);
+            Menu(f, "mnu_tools_exit");
+            Stop(f);
+            f = Start(Login("Ann", "pw1"));
+            Application.DoEvents();
+            Assert.Equal(new Point(Screen.PrimaryScreen.Bounds.Width + 100, 40), f.Location);
         });
     }
 
