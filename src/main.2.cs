@@ -307,7 +307,9 @@ namespace BelmeDex
 
             foreach (object st_author in par_listbox.Items)
             {
-                long in_author = fn_get_author_from_data(-1, st_author.ToString()).index;
+                author au_author = fn_get_author_from_data(-1, st_author.ToString());
+                if (au_author == null) { return false; }
+                long in_author = au_author.index;
                 bool ind_identical = false;
 
                 foreach (var author in par_authors.items)

@@ -1580,7 +1580,7 @@ namespace BelmeDex
 		public bool fn_check_email(string par_email)
 		{
 			const string st_regularexpression
-				= "^([a-zA-Z0-9_\\-\\.]+)@((\\[[0-9]{1,3}\\.[0-9]{1,3}\\.[0-9]{1,3}\\.)|(([a-zA-Z0-9\\-]+\\.)+))([a-zA-Z]{2,4}|[0-9]{1,3})(\\]?)$";
+				= "^([a-zA-Z0-9_\\-\\.]+)@((\\[[0-9]{1,3}\\.[0-9]{1,3}\\.[0-9]{1,3}\\.)|(([a-zA-Z0-9\\-]+\\.)+))([a-zA-Z]{2,}|[0-9]{1,3})(\\]?)$";
            	Regex re = new Regex(st_regularexpression);
            	if (re.IsMatch(par_email))
            		return (true);
@@ -2038,7 +2038,7 @@ namespace BelmeDex
 				bl_search = true;
 			}
 
-			if (frm_main.bl_no_db)
+			if (frm_main.bl_no_db || frm_main._activeuser == null)
 			{
 				btn_clear_perm.Enabled = bl_clear;
  				btn_search_perm.Enabled = bl_search;
@@ -2297,7 +2297,7 @@ namespace BelmeDex
 
 		private void cbx_user_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (bl_inside_call)
+			if (bl_inside_call || cbx_user.SelectedItem == null)
 				return;
 			foreach (user u in frm_main._users.items)
 			{

@@ -15,7 +15,12 @@ public class SharingTests : MemberTest
         Member("Bob", "pw2", "Pratchett");
         Ui.Run(() =>
         {
-            main f = Start(Login("Ann", "pw1"));
+            main f = Start(s =>
+            {
+                Ui.Type(s, "tbx_mypermit", "Bob");
+                Assert.False(Ui.Get<Button>(s, "btn_store_perm").Enabled);
+                Login("Ann", "pw1")(s);
+            });
             Ui.OnSettings.Enqueue(s =>
             {
                 Ui.Type(s, "tbx_mypermit", "Carl");
