@@ -682,6 +682,8 @@ namespace BelmeDex
                     System.Xml.XmlReader reader = System.Xml.XmlReader.Create(f_stream);
                     System.Xml.Serialization.XmlSerializer Des = new System.Xml.Serialization.XmlSerializer(typeof(control));
                     _control = (control)Des.Deserialize(reader);
+                    // Files saved while the window's corner lay on no monitor hold no reference monitor.
+                    _control.refmonitor = _control.refmonitor ?? _monitor_zero;
 
                     reader.Close();
                     f_stream.Close();
@@ -1075,11 +1077,12 @@ namespace BelmeDex
         
         public void pr_save_language_file()
         {
-            FileStream write_xml = System.IO.File.Create(st_curr_dir + "\\languages.dat");
-            System.Xml.Serialization.XmlSerializer ser = new System.Xml.Serialization.XmlSerializer(typeof(languages));
+            using (FileStream write_xml = System.IO.File.Create(st_curr_dir + "\\languages.dat"))
+            {
+                System.Xml.Serialization.XmlSerializer ser = new System.Xml.Serialization.XmlSerializer(typeof(languages));
 
-            ser.Serialize(write_xml, _languages);
-            write_xml.Close();
+                ser.Serialize(write_xml, _languages);
+            }
         }
         #endregion
 

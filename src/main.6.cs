@@ -803,7 +803,8 @@ namespace BelmeDex
                     )
                 {
                     e.Graphics.FillRectangle(SystemBrushes.Window, e.Bounds);
-                    e.Graphics.DrawString(m.Items[e.Index].ToString(), m.Font, (new SolidBrush(Color.FromArgb(112, 133, 175))), e.Bounds);
+                    using (SolidBrush br_muted = new SolidBrush(Color.FromArgb(112, 133, 175)))
+                        e.Graphics.DrawString(m.Items[e.Index].ToString(), m.Font, br_muted, e.Bounds);
                 }
                 else
                 {

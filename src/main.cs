@@ -710,7 +710,12 @@ namespace BelmeDex
                 {
                     in_comm_max = _com.index;
                 }
-                _com.image = Image.FromStream(WebRequest.Create(st_dranolixcomm_url + _com.imagename).GetResponse().GetResponseStream());
+                using (WebResponse wr_image = WebRequest.Create(st_dranolixcomm_url + _com.imagename).GetResponse())
+                {
+                    MemoryStream ms_image = new MemoryStream();
+                    wr_image.GetResponseStream().CopyTo(ms_image);
+                    _com.image = Image.FromStream(ms_image);
+                }
             }
 
             if (_activeuser != null && _activeuser.paying)

@@ -284,8 +284,9 @@ namespace BelmeDex {
             }
             set {
                 if (value == null) { this.icon = null; return; }
-                using (var ms = new System.IO.MemoryStream(value)) {
-                    this.icon = new System.Drawing.Bitmap(ms);
+                using (var ms = new System.IO.MemoryStream(value))
+                using (var bm = new System.Drawing.Bitmap(ms)) {
+                    this.icon = new System.Drawing.Bitmap(bm);
                 }
             }
         }

@@ -222,6 +222,7 @@ namespace WelreLix {
             mb_work.Text = " " + par_title;
             mb_work.lbl_message.Text = par_text;
             mb_work.ShowDialog();
+            mb_work.Dispose();
             if (par_form != null) {
                 par_main.TopMost = topm;
             }
@@ -260,6 +261,7 @@ namespace WelreLix {
             mb_work.Text = " " + par_title;
             mb_work.lbl_message.Text = par_text;
             mb_work.ShowDialog();
+            mb_work.Dispose();
 
             par_main.TopMost = topm;
             return st_button;
