@@ -682,7 +682,8 @@ namespace BelmeDex
                     System.Xml.XmlReader reader = System.Xml.XmlReader.Create(f_stream);
                     System.Xml.Serialization.XmlSerializer Des = new System.Xml.Serialization.XmlSerializer(typeof(control));
                     _control = (control)Des.Deserialize(reader);
-                    // Files saved while the window's corner lay on no monitor hold no reference monitor.
+                    // pr_set_ref saves no reference monitor when the window's corner lay on none; the
+                    // origin monitor, as in the default settings, stands for it.
                     _control.refmonitor = _control.refmonitor ?? _monitor_zero;
 
                     reader.Close();

@@ -207,9 +207,9 @@ namespace BelmeDex
         public void pr_set_ref() 
         {
             pr_load_monitors();
-            // Uses the exact-match search; when the corner lies on no monitor the origin monitor,
-            // as in the default settings, is the reference.
-            _control.refmonitor = fn_find_monitor(new Point(this.Bounds.X, this.Bounds.Y), true) ?? _monitor_zero;
+            // Uses the exact-match search, so refmonitor is null when the corner lies on no
+            // monitor.
+            _control.refmonitor = fn_find_monitor(new Point(this.Bounds.X, this.Bounds.Y), true);
             _control.lastposition = new Point(this.Bounds.X, this.Bounds.Y);
             _control.border_x = false;
             // Border flags mark that the window reached the right or bottom extent of the full
