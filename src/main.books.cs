@@ -619,7 +619,7 @@ namespace BelmeDex {
 
 		private void cbx_category_Enter(object sender, EventArgs e) {
 			lbl_category.BackColor = Color.FromArgb(231, 239, 255);
-			if (bl_cbxhoover) {
+			if (bl_cbxhover) {
 				pbx_comboboxarrow.Image = pbx_cb_hoofoc.Image;
 			}
 			else {
@@ -629,7 +629,7 @@ namespace BelmeDex {
 
 		private void cbx_category_Leave(object sender, EventArgs e) {
 			lbl_category.BackColor = Color.White;
-			if (bl_cbxhoover) {
+			if (bl_cbxhover) {
 				pbx_comboboxarrow.Image = pbx_cb_hoounf.Image;
 			}
 			else {
@@ -638,7 +638,7 @@ namespace BelmeDex {
 		}
 
 		private void cbx_category_DropDownClosed(object sender, EventArgs e) {
-			if (bl_cbxhoover) {
+			if (bl_cbxhover) {
 				pbx_comboboxarrow.Image = pbx_cb_hoofoc.Image;
 			}
 			else {
@@ -647,7 +647,7 @@ namespace BelmeDex {
 		}
 
 		private void pbx_comboboxarrow_MouseEnter(object sender, EventArgs e) {
-			bl_cbxhoover = true;
+			bl_cbxhover = true;
 			if (cbx_category.DroppedDown) {
 			}
 			else {
@@ -661,7 +661,7 @@ namespace BelmeDex {
 		}
 
 		private void pbx_comboboxarrow_MouseLeave(object sender, EventArgs e) {
-			bl_cbxhoover = false;
+			bl_cbxhover = false;
 			if (cbx_category.DroppedDown) {
 			}
 			else {

@@ -946,7 +946,7 @@ namespace BelmeDex
             StreamReader fSread = new StreamReader(fSin);
             XmlReader tReader = XmlReader.Create(fSread);
             XmlSerializer serializer = new XmlSerializer(typeof(stdicons));
-            ls_stdicons = (stdicons) serializer.Deserialize(tReader);
+            _stdicons = (stdicons) serializer.Deserialize(tReader);
             tReader.Close();
             fSread.Close();
         }
@@ -1022,7 +1022,7 @@ namespace BelmeDex
 
         public Bitmap fn_get_image(string par_name) 
         {
-            foreach (stdicon sti in ls_stdicons.items) 
+            foreach (stdicon sti in _stdicons.items) 
             {
                 if (sti.name == par_name) 
                 {

@@ -22,7 +22,7 @@ namespace BelmeDex
         public string st_result;
         public bool bl_onlyone = true;
 
-        public bool bl_cbxhoover = false;
+        public bool bl_cbxhover = false;
         public bool bl_cbxkeyup = false;
         public bool bl_cbxkeydn = false;
 
@@ -47,8 +47,8 @@ namespace BelmeDex
         public bool bl_save_position = false;
         public string st_settings;
         public string st_db_version;
-        public string st_data_form2;
-        public string st_action_form2;
+        public string st_data_settings;
+        public string st_action_settings;
         public string st_typeinfo;
         public string st_typewarn;
         public int in_comm_max = 0;
@@ -56,7 +56,7 @@ namespace BelmeDex
         public Image im_usernopass;
         public Image im_userpass;
         public Image im_eyeenable;
-        public Image im_eyediable;
+        public Image im_eyedisable;
         public book _book;
         public book _currentbook;
 
@@ -105,7 +105,7 @@ namespace BelmeDex
         public bool bl_caps_first = true;
         public bool bl_caps_all = true;
         public List<string> ls_languages = new List<string>();
-        public stdicons ls_stdicons = new stdicons();
+        public stdicons _stdicons = new stdicons();
         private bool bl_suspend_cbx_database = true;
 
         public string txtowndb;
@@ -375,7 +375,7 @@ namespace BelmeDex
             im_userpass = this.fn_get_image("uspas");
 
             im_eyeenable = this.fn_get_image("eye_enabled");
-            im_eyediable = this.fn_get_image("eye_disabled");
+            im_eyedisable = this.fn_get_image("eye_disabled");
 
         }
 
@@ -684,7 +684,7 @@ namespace BelmeDex
             }
             else
             {
-                pr_handle_form2("LOGIN", _use.name);
+                pr_handle_settings("LOGIN", _use.name);
             }
             if (_activeuser == null || _activeuser.index == 0)
             {

@@ -195,7 +195,7 @@ namespace BelmeDex
             // A missing user or user index 0 counts as no one logged in, so the login dialog
             // opens. The | also evaluates the guarded right side.
             if (_activeuser == null | (_activeuser != null && _activeuser.index == 0))
-                pr_handle_form2("LOGIN", "");
+                pr_handle_settings("LOGIN", "");
             else
             {
                 pr_set_curr_language(_activeuser.language);
@@ -304,7 +304,7 @@ namespace BelmeDex
             return "NULL";
         }
 
-        public void pr_handle_form2(string par_action, string par_data)
+        public void pr_handle_settings(string par_action, string par_data)
         {
             // The current capitalisation flags are remembered so a change made in the settings
             // dialog can be detected after it closes.
@@ -317,8 +317,8 @@ namespace BelmeDex
             // previous settings.
             try
             {
-                st_action_form2 = par_action;
-                st_data_form2 = par_data;
+                st_action_settings = par_action;
+                st_data_settings = par_data;
                 // The dialog edits a clone, so the live _control changes only when the edits
                 // differ from it.
                 _controledit = new control();
@@ -478,12 +478,12 @@ namespace BelmeDex
 
         private void mnu_tools_settings_Click(object sender, EventArgs e)
         {
-            pr_handle_form2("","");
+            pr_handle_settings("","");
         }
 
         private void mnu_tools_login_Click(object sender, EventArgs e)
         {
-            pr_handle_form2("LOGIN","");
+            pr_handle_settings("LOGIN","");
         }
 
         private void mnu_tools_logout_Click(object sender, EventArgs e)

@@ -17,7 +17,7 @@ namespace BelmeDex
     public class settings : Form
     {
         [DllImport("user32.dll")]
-        static extern int in_sendmessage(IntPtr hWnd, int wMsg, int wParam, int lParam);
+        static extern int SendMessage(IntPtr hWnd, int wMsg, int wParam, int lParam);
 
         [DllImport("user32.dll", CharSet = CharSet.Auto)]
         static extern int GetWindowLong(IntPtr hWnd, int nIndex);
@@ -1527,9 +1527,9 @@ namespace BelmeDex
 			if ((frm_main._activeuser == null) || (frm_main._activeuser.index == 0))
 			{
 				tbc_system.SelectedTab = tbp_login;
-				if (frm_main.st_data_form2 != "")
+				if (frm_main.st_data_settings != "")
 				{
-					cbx_user.SelectedItem = frm_main.st_data_form2;
+					cbx_user.SelectedItem = frm_main.st_data_settings;
 					ActiveControl = tbx_passw;
 				}
 				return;
@@ -1877,11 +1877,11 @@ namespace BelmeDex
                 pbx_eye_new_b.Visible = false;
 				return;
 			}
-			pbx_eye_con.Image = fn_set_eye_image(tbx_passw.Enabled);
-			pbx_eye_mod_a.Image = fn_set_eye_image(tbx_corr_passw_1.Enabled);
-			pbx_eye_mod_b.Image = fn_set_eye_image(tbx_corr_passw_2.Enabled);
-			pbx_eye_new_a.Image = fn_set_eye_image(tbx_new_passw_1.Enabled);
-			pbx_eye_new_b.Image = fn_set_eye_image(tbx_new_passw_2.Enabled);
+			pbx_eye_con.Image = fn_get_eye_image(tbx_passw.Enabled);
+			pbx_eye_mod_a.Image = fn_get_eye_image(tbx_corr_passw_1.Enabled);
+			pbx_eye_mod_b.Image = fn_get_eye_image(tbx_corr_passw_2.Enabled);
+			pbx_eye_new_a.Image = fn_get_eye_image(tbx_new_passw_1.Enabled);
+			pbx_eye_new_b.Image = fn_get_eye_image(tbx_new_passw_2.Enabled);
 			pbx_eye_con.Visible = true;
 			pbx_eye_mod_a.Visible = true;
 			pbx_eye_mod_b.Visible = true;
@@ -1889,12 +1889,12 @@ namespace BelmeDex
 			pbx_eye_new_b.Visible = true;
 		}
 
-		public Image fn_set_eye_image(bool par_enabled)
+		public Image fn_get_eye_image(bool par_enabled)
 		{
 			if (par_enabled)
 				return (frm_main.im_eyeenable);
 			else
-				return (frm_main.im_eyediable);
+				return (frm_main.im_eyedisable);
 		}
 
 
@@ -2243,7 +2243,7 @@ namespace BelmeDex
 				frm_main._activeuser.autologin = chb_auto_login.Checked;
                 pr_check_and_update_user(frm_main._activeuser);
 				frm_main.st_settings = "OK";
-				if (frm_main.st_action_form2 == "LOGIN")
+				if (frm_main.st_action_settings == "LOGIN")
 				{
         			bl_close = true;
         			Close();
