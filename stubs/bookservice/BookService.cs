@@ -542,7 +542,7 @@ namespace BookServiceStub
                         EmitAntoSub(sb, r); EmitRelations(sb, m, "A", r.Index);
                         return "ANTOLOGY SUB RETTET";
                     });
-                case "delantologysub.php":   // by story index; the client tests for ANTOLOGY SLETTET (finding F1)
+                case "delantologysub.php":   // by story index; the client tests for ANTOLOGY SLETTET, the marker delantology.php answers with
                     return Write(q, (m, sb) =>
                     {
                         var r = antoSubs.FirstOrDefault(s => s.Owner == m.Index && s.Index == q.Long(5, -1));
