@@ -14,7 +14,7 @@ namespace BelmeDex
             {
             tbx_author.Text = tbx_author.Text.Trim();
             st_request = "oprauthor.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) 
-                                   + "&par4=" + _activeuser.dbversion.ToString() + "&par5=" + fn_text2ascii(tbx_author.Text.Trim());
+                                   + "&par4=" + _activeuser.dbversion + "&par5=" + fn_text2ascii(tbx_author.Text.Trim());
             st_result = fn_webrequest(st_request, false);
             if (st_result.IndexOf("AUTHOR OPRETTET") == -1)
                 {
@@ -53,7 +53,7 @@ namespace BelmeDex
             {
             tbx_author.Text = tbx_author.Text.Trim();
             st_request = "corrauthor.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) 
-                         + "&par4=" + _activeuser.dbversion.ToString() + "&par5=" + fn_text2ascii(lbx_authors.SelectedItem.ToString()) 
+                         + "&par4=" + _activeuser.dbversion + "&par5=" + fn_text2ascii(lbx_authors.SelectedItem.ToString()) 
                          + "&par6=" + fn_text2ascii(tbx_author.Text.Trim());
             st_result = fn_webrequest(st_request, false);
             if (st_result.IndexOf("AUTHOR RETTET") == -1)
@@ -104,7 +104,7 @@ namespace BelmeDex
             if (!fn_confirm_delete("auth", tbx_author.Text.Trim()))
                 return;
             st_request = "delauthor.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) 
-                          + "&par4=" + _activeuser.dbversion.ToString() + "&par5=" + fn_text2ascii(tbx_author.Text.Trim());
+                          + "&par4=" + _activeuser.dbversion + "&par5=" + fn_text2ascii(tbx_author.Text.Trim());
             st_result = fn_webrequest(st_request, false);
             if (st_result.IndexOf("AUTHOR SLETTET") == -1)
                 {
@@ -150,7 +150,7 @@ namespace BelmeDex
                 author _obj = fn_get_author_from_data(-1, obj.ToString());
                 st_authors = st_authors + _obj.index.ToString() + ";";
                 }
-            st_request = "oprseries.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) + "&par4=" + _activeuser.dbversion.ToString() 
+            st_request = "oprseries.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) + "&par4=" + _activeuser.dbversion 
                                     + "&par5=" + fn_text2ascii(tbx_bookseries.Text.Trim()) + "&par6=" + st_authors;
             st_result = fn_webrequest(st_request, false);
             if (st_result.IndexOf("SERIES OPRETTET") == -1)
@@ -215,7 +215,7 @@ namespace BelmeDex
                 author _obj = fn_get_author_from_data(-1, obj.ToString());
                 st_authors = st_authors + _obj.index.ToString() + ";";
                 }
-            st_request = "corrseries.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) + "&par4=" + _activeuser.dbversion.ToString() 
+            st_request = "corrseries.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) + "&par4=" + _activeuser.dbversion 
                          + "&par5=" + fn_text2ascii(lbx_bookseries.SelectedItem.ToString()) + "&par6=" + fn_text2ascii(tbx_bookseries.Text.Trim()) + "&par7=" + st_authors;
             st_result = fn_webrequest(st_request, false);
             if (st_result.IndexOf("SERIES RETTET") == -1)
@@ -287,7 +287,7 @@ namespace BelmeDex
             if (!fn_confirm_delete("ser", tbx_bookseries.Text.Trim()))
                 return;
             st_request = "delseries.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) 
-                          + "&par4=" + _activeuser.dbversion.ToString() + "&par5=" + fn_text2ascii(tbx_bookseries.Text);
+                          + "&par4=" + _activeuser.dbversion + "&par5=" + fn_text2ascii(tbx_bookseries.Text);
             st_result = fn_webrequest(st_request, false);
             if (st_result.IndexOf("SERIES SLETTET") == -1)
                 {
@@ -326,7 +326,7 @@ namespace BelmeDex
             {
             tbx_publisher.Text = tbx_publisher.Text.Trim();
             st_request = "oprpublisher.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) 
-                         + "&par4=" + _activeuser.dbversion.ToString() + "&par5=" + fn_text2ascii(tbx_publisher.Text.Trim());
+                         + "&par4=" + _activeuser.dbversion + "&par5=" + fn_text2ascii(tbx_publisher.Text.Trim());
             st_result = fn_webrequest(st_request, false);
             if (st_result.IndexOf("PUBLISHER OPRETTET") == -1)
                 {
@@ -363,7 +363,7 @@ namespace BelmeDex
         private void btn_pub_modify_Click(object sender, EventArgs e)
             {
             tbx_publisher.Text = tbx_publisher.Text.Trim();
-            st_request = "corrpublisher.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) + "&par4=" + _activeuser.dbversion.ToString() 
+            st_request = "corrpublisher.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) + "&par4=" + _activeuser.dbversion 
                          + "&par5=" + fn_text2ascii(lbx_publisher.SelectedItem.ToString()) + "&par6=" + fn_text2ascii(tbx_publisher.Text.Trim());
             st_result = fn_webrequest(st_request, false);
             if (st_result.IndexOf("PUBLISHER RETTET") == -1)
@@ -407,7 +407,7 @@ namespace BelmeDex
             if (!fn_confirm_delete("publ", tbx_publisher.Text.Trim()))
                 return;
             st_request = "delpublisher.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) 
-                         + "&par4=" + _activeuser.dbversion.ToString() + "&par5=" + fn_text2ascii(tbx_publisher.Text.Trim());
+                         + "&par4=" + _activeuser.dbversion + "&par5=" + fn_text2ascii(tbx_publisher.Text.Trim());
             st_result = fn_webrequest(st_request, false);
             if (st_result.IndexOf("PUBLISHER SLETTET") == -1)
                 {
@@ -440,7 +440,7 @@ namespace BelmeDex
         private void btn_cat_store_Click(object sender, EventArgs e)
             {
             tbx_category.Text = tbx_category.Text.Trim();
-            st_request = "oprcategory.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) + "&par4=" + _activeuser.dbversion.ToString() 
+            st_request = "oprcategory.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) + "&par4=" + _activeuser.dbversion 
                          + "&par5=" + fn_text2ascii(tbx_category.Text.Trim()) + "&par6=" + fn_bool2txt(chb_csubtitles.Checked);
             st_result = fn_webrequest(st_request, false);
             if (st_result.IndexOf("CATEGORY OPRETTET") == -1)
@@ -480,7 +480,7 @@ namespace BelmeDex
             {
             tbx_category.Text = tbx_category.Text.Trim();
             st_request = "corrcategory.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) 
-                          + "&par4=" + _activeuser.dbversion.ToString() + "&par5=" + fn_text2ascii(lbx_category.SelectedItem.ToString()) 
+                          + "&par4=" + _activeuser.dbversion + "&par5=" + fn_text2ascii(lbx_category.SelectedItem.ToString()) 
                           + "&par6=" + fn_text2ascii(tbx_category.Text.Trim()) + "&par7=" + fn_bool2txt(chb_csubtitles.Checked);
             st_result = fn_webrequest(st_request, false);
             if (st_result.IndexOf("CATEGORY RETTET") == -1)

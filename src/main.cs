@@ -620,7 +620,7 @@ namespace BelmeDex
             for (int i = 0; i < _users.items.Count; i++)
             {
                 user _use = new user();
-                _use = (user)_users.items[i];
+                _use = _users.items[i];
                 mnu_tools_users = new ToolStripMenuItem();
                 mnu_tools_users.Text = _use.name;
                 mnu_tools_users.BackColor = Color.White;
@@ -637,7 +637,7 @@ namespace BelmeDex
                     mnu_tools_users.Image = im_usernopass;
                 }
                 mnu_tools_users.Click += new EventHandler(this.pr_changeuser);
-                tsi_users[i] = (ToolStripItem)mnu_tools_users;
+                tsi_users[i] = mnu_tools_users;
             }
             Array.Sort(tsi_users, delegate(ToolStripItem ta, ToolStripItem tb)
             {
@@ -675,7 +675,7 @@ namespace BelmeDex
             {
                 if (us.name == sender.ToString())
                 {
-                    _use = (user)us;
+                    _use = us;
                 }
             }
             if (_use.savepassword)

@@ -1615,7 +1615,7 @@ namespace BelmeDex
 		{
 			if (chb_start_with_windows.Checked)
 			{
-				rk_startwithwindows.SetValue("BelmeDex", Application.ExecutablePath.ToString());
+				rk_startwithwindows.SetValue("BelmeDex", Application.ExecutablePath);
 			}
 			else
 			{
@@ -2012,8 +2012,7 @@ namespace BelmeDex
 				byte[] b64_byte = Convert.FromBase64String(par_base64string);
 				System.IO.MemoryStream ms = new System.IO.MemoryStream(b64_byte, 0, b64_byte.Length);
 				ms.Write(b64_byte, 0, b64_byte.Length);
-				Image pb_logo_tmp = Image.FromStream(ms, true);
-				return pb_logo_tmp;
+				return Image.FromStream(ms, true);
 			}
 			catch
 			{
