@@ -12,7 +12,7 @@ void btn_cat_delete_Click(object sender, System.EventArgs e)
 {
 
     if( fn_confirm_delete("cat", this.tbx_category.Text.Trim()) == false )return;
-    st_request = "delcategory.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) + "&par4=" + _activeuser.dbversion.ToString() + 
+    st_request = "delcategory.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) + "&par4=" + _activeuser.dbversion + 
               "&par5=" + fn_text2ascii(this.tbx_category.Text.Trim());
     st_result = fn_webrequest(st_request, false);
 
@@ -56,7 +56,7 @@ void btn_anto_store_Click(object sender, System.EventArgs e)
 {
 
     this.tbx_anthology.Text = this.tbx_anthology.Text.Trim();
-    st_request = "oprantology.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) + "&par4=" + _activeuser.dbversion.ToString() + 
+    st_request = "oprantology.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) + "&par4=" + _activeuser.dbversion + 
               "&par5=" + fn_text2ascii(this.tbx_anthology.Text.Trim()) + "&par6=" 
 	      + fn_get_publisher_from_data(-1, cbx_apublisher.SelectedItem.ToString()).index.ToString();
     st_result = fn_webrequest(st_request, false);
@@ -113,7 +113,7 @@ void btn_anto_modify_Click(object sender, System.EventArgs e)
 {
 
     this.tbx_anthology.Text = this.tbx_anthology.Text.Trim();
-    st_request = "corrantology.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) + "&par4=" + _activeuser.dbversion.ToString() + 
+    st_request = "corrantology.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) + "&par4=" + _activeuser.dbversion + 
               "&par5=" + fn_text2ascii(lbx_anthologies.SelectedItem.ToString()) + "&par6=" + fn_text2ascii(this.tbx_anthology.Text.Trim()) +
 	     "&par7=" + fn_get_publisher_from_data(-1, cbx_apublisher.SelectedItem.ToString()).index.ToString();
     st_result = fn_webrequest(st_request, false);
@@ -178,7 +178,7 @@ void btn_anto_modify_Click(object sender, System.EventArgs e)
 void btn_anto_delete_Click(object sender, System.EventArgs e)
 {
     if( fn_confirm_delete("anto", lbx_anthologies.SelectedItem.ToString()) == false )return;
-    st_request = "delantology.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) + "&par4=" + _activeuser.dbversion.ToString() + 
+    st_request = "delantology.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) + "&par4=" + _activeuser.dbversion + 
               "&par5=" + fn_text2ascii(lbx_anthologies.SelectedItem.ToString());
     st_result = fn_webrequest(st_request, false);
 
@@ -229,13 +229,13 @@ void btn_antosub_store_Click(object sender, System.EventArgs e)
     this.tbx_ashortstory.Text = this.tbx_ashortstory.Text.Trim();
     string st_ids = "";
     author _found;
-    foreach( object LoopVariable in this.lbx_aauthor.Items )
+    foreach( object _object in this.lbx_aauthor.Items )
     {
-	_found = fn_get_author_from_data(-1, LoopVariable.ToString());
+	_found = fn_get_author_from_data(-1, _object.ToString());
 	st_ids = st_ids + _found.index.ToString() + ";";
     }
 
-    st_request = "oprantologysub.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) + "&par4=" + _activeuser.dbversion.ToString() + 
+    st_request = "oprantologysub.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) + "&par4=" + _activeuser.dbversion + 
               "&par5=" + fn_text2ascii(this.tbx_ashortstory.Text.Trim()) + "&par6=" + _currentantology.index.ToString() + "&par7="
               + this.tbx_aspages.Text + "&par8=" + st_ids;
     st_result = fn_webrequest(st_request, false);
@@ -322,12 +322,12 @@ void btn_antosub_modify_Click(object sender, System.EventArgs e)
     this.tbx_ashortstory.Text = this.tbx_ashortstory.Text.Trim();
     string st_ids = "";
     author _found;
-    foreach( object LoopVariable in this.lbx_aauthor.Items )
+    foreach( object _object in this.lbx_aauthor.Items )
     {
-	_found = fn_get_author_from_data(-1, LoopVariable.ToString());
+	_found = fn_get_author_from_data(-1, _object.ToString());
 	st_ids = st_ids + _found.index.ToString() + ";";
     }
-    st_request = "corrantologysub.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) + "&par4=" + _activeuser.dbversion.ToString() + 
+    st_request = "corrantologysub.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) + "&par4=" + _activeuser.dbversion + 
               "&par5=" + fn_text2ascii(lbx_ashortstories.SelectedItem.ToString()) + "&par6=" + fn_text2ascii(this.tbx_ashortstory.Text.Trim()) + "&par7=" + _currentantology.index.ToString() + 
               "&par8=" + this.tbx_aspages.Text + "&par9=" + st_ids;
     st_result = fn_webrequest(st_request, false);
@@ -434,7 +434,7 @@ void btn_antosub_delete_Click(object sender, System.EventArgs e)
 {
 
     if( fn_confirm_delete("antosub", this.tbx_ashortstory.Text.Trim()) == false )return;
-    st_request = "delantologysub.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) + "&par4=" + _activeuser.dbversion.ToString() + 
+    st_request = "delantologysub.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) + "&par4=" + _activeuser.dbversion + 
               "&par5=" + this._currentantologynovel.index.ToString();
     st_result = fn_webrequest(st_request, false);
 
@@ -496,9 +496,9 @@ void btn_book_store_Click(object sender, System.EventArgs e)
     string st_series = "-1";
     if( this.cbx_series.SelectedIndex == -1 )
     {
-       foreach( object LoopVariable in this.lbx_bauthor.Items )
+       foreach( object _object in this.lbx_bauthor.Items )
        {
-  	  _found = fn_get_author_from_data(-1, LoopVariable.ToString());
+  	  _found = fn_get_author_from_data(-1, _object.ToString());
 	  st_ids = st_ids + _found.index.ToString() + ";";
        }
     }
@@ -513,7 +513,7 @@ void btn_book_store_Click(object sender, System.EventArgs e)
 	st_pages = "0";
     }
 
-    st_request = "oprbook.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) + "&par4=" + _activeuser.dbversion.ToString() + 
+    st_request = "oprbook.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password) + "&par4=" + _activeuser.dbversion + 
               "&par5=" + fn_text2ascii(this.tbx_booktitle.Text.Trim()) + "&par6=" + this.tbx_volumes.Text + "&par7=" + st_pages + "&par8=" + st_ids + "&par9=" + st_series
 	      + "&par10=" + fn_get_publisher_from_data(-1, cbx_bpublisher.SelectedItem.ToString()).index.ToString() 
               + "&par11=" + fn_get_category_from_data(-1, this.cbx_category.SelectedItem.ToString()).index.ToString();

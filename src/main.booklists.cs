@@ -380,13 +380,13 @@ public int fn_count_shortstories(book par_book) {
 // historys:
 // 1.0    05.09.2015  new
 // ------------------------------------------------------------------------
-	int pr_booksub_count = 0;
+	int in_booksub_count = 0;
 	foreach (booknovel _booknovel in _booknovels.items) {
 		if (_booknovel.bookindex == par_book.index) {
-			pr_booksub_count++;
+			in_booksub_count++;
 			}
 		}
-	return pr_booksub_count;
+	return in_booksub_count;
 	}
 public int fn_count_shortstories(antology par_antology) {
 // ------------------------------------------------------------------------
@@ -397,13 +397,13 @@ public int fn_count_shortstories(antology par_antology) {
 // historys:
 // 1.0    05.09.2015  new
 // ------------------------------------------------------------------------
-	int pr_antosub_count = 0;
+	int in_antosub_count = 0;
 	foreach (antologynovel _antologynovel in _antologynovels.items) {
 		if (_antologynovel.antologyindex == par_antology.index) {
-			pr_antosub_count++;
+			in_antosub_count++;
 			}
 		}
-	return pr_antosub_count;
+	return in_antosub_count;
 	}
 /// <summary>
 /// Sums the pages of the book's short stories. The book search uses this when the book's own page
@@ -418,13 +418,13 @@ public int fn_count_pages(book par_book) {
 // historys:
 // 1.0    05.09.2015  new
 // ------------------------------------------------------------------------
-	int pr_booksub_count = 0;
+	int in_sumpages = 0;
 	foreach (booknovel _booknovel in _booknovels.items) {
 		if (_booknovel.bookindex == par_book.index) {
-			pr_booksub_count += _booknovel.pages;
+			in_sumpages += _booknovel.pages;
 			}
 		}
-	return pr_booksub_count;
+	return in_sumpages;
 	}
 public int fn_count_pages(antology par_antology) {
 // ------------------------------------------------------------------------
@@ -435,13 +435,13 @@ public int fn_count_pages(antology par_antology) {
 // historys:
 // 1.0    05.09.2015  new
 // ------------------------------------------------------------------------
-	int pr_antosub_count = 0;
+	int in_sumpages = 0;
 	foreach (antologynovel _antologynovel in _antologynovels.items) {
 		if (_antologynovel.antologyindex == par_antology.index) {
-			pr_antosub_count += _antologynovel.pages;
+			in_sumpages += _antologynovel.pages;
 			}
 		}
-	return pr_antosub_count;
+	return in_sumpages;
 	}
 /// <summary>
 /// Fills the book title list. When par_search is false every title is listed and the filter fields
@@ -517,54 +517,54 @@ public void pr_load_books(bool par_search) {
 			lbx_booktitles.Items.Add(_book.title);
 			}
 		else {
-			bool pr_title_ok     = false;
-			bool pr_volumes_ok   = false;
-			bool pr_pages_ok     = false;
-			bool pr_series_ok    = false;
-			bool pr_publish_ok   = false;
-			bool pr_category_ok  = false;
-			bool pr_author_ok    = false;
+			bool bl_title_ok     = false;
+			bool bl_volumes_ok   = false;
+			bool bl_pages_ok     = false;
+			bool bl_series_ok    = false;
+			bool bl_publish_ok   = false;
+			bool bl_category_ok  = false;
+			bool bl_author_ok    = false;
 			
 			if (this.tbx_booktitle.Text == "" || _book.title.ToUpper().IndexOf(this.tbx_booktitle.Text.ToUpper()) >= 0) {
-				pr_title_ok       = true;
+				bl_title_ok       = true;
 				}
 			// Convert.ToInt32 throws if the volumes or pages box holds text that is not a whole
 			// number, so the search stops with an exception.
 			if (this.tbx_volumes.Text == "" || _book.volumes == System.Convert.ToInt32(this.tbx_volumes.Text)) {
-				pr_volumes_ok       = true;
+				bl_volumes_ok       = true;
 				}
 			if (this.tbx_bpages.Text == "") {
-				pr_pages_ok       = true;
+				bl_pages_ok       = true;
 				}
 			else {
 				// A stored page count above 0 is compared directly. A count of 0 means the pages
 				// come from the short stories, so their sum is compared instead.
 				if (_book.pages > 0 && _book.pages == System.Convert.ToInt32(this.tbx_bpages.Text)) {
-					pr_pages_ok = true;
+					bl_pages_ok = true;
 					}
 				if (_book.pages == 0 && fn_count_pages(_book) == System.Convert.ToInt32(this.tbx_bpages.Text)) {
-					pr_pages_ok = true;
+					bl_pages_ok = true;
 					}
 				}
 			if (p_seriesindex == -1 || _book.seriesindex == p_seriesindex) {
-				pr_series_ok      = true;
+				bl_series_ok      = true;
 				}
 			if (p_publisherindex == -1 || _book.publisherindex == p_publisherindex) {
-				pr_publish_ok     = true;
+				bl_publish_ok     = true;
 				}
 			if (p_categoryindex == -1 || _book.categoryindex == p_categoryindex) {
-				pr_category_ok    = true;
+				bl_category_ok    = true;
 				}
 			// The single | evaluates both sides; either a listed author or an empty author list
 			// lets the book pass. The two checks below can only set the flag, never clear it, so a
 			// match on the book or its series is enough.
 			if (p_bauthorindexlist.Contains(_book.index) | lbx_bauthor.Items.Count == 0) {
-				pr_author_ok      = true;
+				bl_author_ok      = true;
 				}
 			if (p_sauthorindexlist.Contains(_book.seriesindex) | lbx_bauthor.Items.Count == 0) {
-				pr_author_ok      = true;
+				bl_author_ok      = true;
 				}
-			if (pr_title_ok && pr_volumes_ok && pr_pages_ok && pr_series_ok && pr_publish_ok && pr_category_ok && pr_author_ok) {
+			if (bl_title_ok && bl_volumes_ok && bl_pages_ok && bl_series_ok && bl_publish_ok && bl_category_ok && bl_author_ok) {
 				lbx_booktitles.Items.Add(_book.title);
 				}
 			}
@@ -602,8 +602,7 @@ private void pr_load_book(string par_title, long par_index) {
 	this.tbx_booktitle.Text       = _currentbook.title;
 	this.tbx_volumes.Text       = _currentbook.volumes.ToString();
 	this.tbx_bpages.Text        = _currentbook.pages.ToString();
-	publisher _publisher   = fn_get_publisher_from_data(_currentbook.publisherindex, "");
-	this.cbx_bpublisher.SelectedItem = _publisher.name;
+	this.cbx_bpublisher.SelectedItem = fn_get_publisher_from_data(_currentbook.publisherindex, "").name;
 	category _category = fn_get_category_from_data(_currentbook.categoryindex, "");
 // --- authors
 	lbx_bauthor.Items.Clear();
@@ -623,8 +622,7 @@ private void pr_load_book(string par_title, long par_index) {
 			}
 		}
 	else {
-		series _series = fn_get_series_from_data(_currentbook.seriesindex, "");
-		this.cbx_series.SelectedItem = _series.name;
+		this.cbx_series.SelectedItem = fn_get_series_from_data(_currentbook.seriesindex, "").name;
 		}
 		
 	// For a category with subtitles the book's pages come from its short stories: the page box is
@@ -700,7 +698,7 @@ public string fn_load_booknovels(bool par_search) {
 	book _book = fn_get_book_from_data(-1, this.lbl_booktitle.Text);
 	// If no book carries that title, "0" is returned and the list stays empty.
 	if (_book == null) { return "0"; }
-	int pr_sumpages = 0;
+	int in_sumpages = 0;
 	if (!par_search) {
 		// _currentbooknovels is only rebuilt on a full load; a search filters the display and
 		// leaves it as it was.
@@ -712,18 +710,18 @@ public string fn_load_booknovels(bool par_search) {
 			if (!par_search) {
 				lbx_bshortstories.Items.Add(_booknovel.title);
 				_currentbooknovels.items.Add(_booknovel);
-				pr_sumpages += _booknovel.pages;
+				in_sumpages += _booknovel.pages;
 				}
 			else {
-				bool pr_title_ok     = false;
-				bool pr_pages_ok     = false;
+				bool bl_title_ok     = false;
+				bool bl_pages_ok     = false;
 				if (this.tbx_bshortstory.Text == "" || _booknovel.title.ToUpper().IndexOf(this.tbx_bshortstory.Text.ToUpper()) >= 0) {
-					pr_title_ok = true;
+					bl_title_ok = true;
 					}
 				if (this.tbx_bspages.Text == "" || _booknovel.pages == System.Convert.ToInt32(this.tbx_bspages.Text)) {
-					pr_pages_ok = true;
+					bl_pages_ok = true;
 					}
-				if (pr_title_ok && pr_pages_ok) {
+				if (bl_title_ok && bl_pages_ok) {
 					lbx_bshortstories.Items.Add(_booknovel.title);
 					}
 					
@@ -733,7 +731,7 @@ public string fn_load_booknovels(bool par_search) {
 	this.lbl_bshortstory_count.Text = lbx_bshortstories.Items.Count.ToString();
 
 	pr_handle_booksub_buttons();
-	return pr_sumpages.ToString();
+	return in_sumpages.ToString();
 	}
 #endregion load book
 #region load antologies
@@ -777,8 +775,8 @@ public void pr_load_antologies(bool par_search) {
 		}
 
 	{
-	bool        pr_title_ok;
-	bool        pr_publish_ok;
+	bool        bl_title_ok;
+	bool        bl_publish_ok;
 	// An unselected publisher stays a new publisher with no name, which the filter below treats as
 	// no restriction.
 	publisher   _publisher = new publisher();
@@ -791,18 +789,18 @@ public void pr_load_antologies(bool par_search) {
 			lbx_anthologies.Items.Add(_antology.title);
 			}
 		else {
-			pr_title_ok     = false;
-			pr_publish_ok   = false;
+			bl_title_ok     = false;
+			bl_publish_ok   = false;
 			// The title test checks the anthology's own title for emptiness, not the search box;
 			// an empty search text still matches every title through IndexOf.
 			if (_antology.title == "" || _antology.title.ToUpper().IndexOf(this.tbx_anthology.Text.ToUpper())
 				>= 0) {
-				pr_title_ok       = true;
+				bl_title_ok       = true;
 				}
 			if (_publisher.name == null || _antology.publisherindex == _publisher.index) {
-				pr_publish_ok     = true;
+				bl_publish_ok     = true;
 				}
-			if (pr_title_ok && pr_publish_ok) {
+			if (bl_title_ok && bl_publish_ok) {
 				lbx_anthologies.Items.Add(_antology.title);
 				}
 			}
@@ -901,10 +899,10 @@ public string fn_load_antologynovels(bool par_search) {
 		}
 
 		
-	bool pr_title_ok     = false;
-	bool pr_pages_ok     = false;
-	bool pr_author_ok    = false;
-	int pr_sumpages = 0;
+	bool bl_title_ok     = false;
+	bool bl_pages_ok     = false;
+	bool bl_author_ok    = false;
+	int in_sumpages = 0;
 	if (!par_search) {
 		_currentantologynovels                 = new antologynovels();
 		_currentantologynovels.items           = new List<antologynovel>();
@@ -914,24 +912,24 @@ public string fn_load_antologynovels(bool par_search) {
 			if (!par_search) {
 				lbx_ashortstories.Items.Add(_antologynovel.title);
 				_currentantologynovels.items.Add(_antologynovel);
-				pr_sumpages += _antologynovel.pages;
+				in_sumpages += _antologynovel.pages;
 				}
 			else {
-				pr_title_ok     = false;
-				pr_pages_ok     = false;
-				pr_author_ok    = false;
+				bl_title_ok     = false;
+				bl_pages_ok     = false;
+				bl_author_ok    = false;
 				if (this.tbx_ashortstory.Text == "" || _antologynovel.title.ToUpper().IndexOf(this.tbx_ashortstory.Text.ToUpper()) >= 0) {
-					pr_title_ok = true;
+					bl_title_ok = true;
 					}
 				if (this.tbx_aspages.Text == "" || _antologynovel.pages == System.Convert.ToInt32(this.tbx_aspages.Text)) {
-					pr_pages_ok = true;
+					bl_pages_ok = true;
 					}
 				// A story passes the author filter if the list holds its index or if no author is
 				// chosen; the single | evaluates both sides.
 				if (p_authorindexlist.Contains(_antologynovel.index) | lbx_aauthor.Items.Count == 0) {
-					pr_author_ok      = true;
+					bl_author_ok      = true;
 					}
-				if (pr_title_ok && pr_pages_ok && pr_author_ok) {
+				if (bl_title_ok && bl_pages_ok && bl_author_ok) {
 					lbx_ashortstories.Items.Add(_antologynovel.title);
 					}
 				}
@@ -946,7 +944,7 @@ public string fn_load_antologynovels(bool par_search) {
 		}
 
 	pr_handle_antosub_buttons();
-	return pr_sumpages.ToString();
+	return in_sumpages.ToString();
 	}
 #endregion load antologies
 } // end class

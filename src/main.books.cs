@@ -51,11 +51,11 @@ namespace BelmeDex {
 			if (st_result.IndexOf("BOOK RETTET") == -1) {
 				if (st_result.IndexOf("VERSIONSFEJL") != -1) { // versionsfejl
 					string st_dbx_versionfejl = fn_get_control_text("txtverserror");
-					WelreLix.mboxwarn_ok.ShowBox((Form)this, st_dbx_versionfejl, st_typewarn);
+					WelreLix.mboxwarn_ok.ShowBox(this, st_dbx_versionfejl, st_typewarn);
 				}
 				else { // fejl eller ikke fundet
 					string st_dbx_dataerror = fn_get_control_text("txtdberror");
-					WelreLix.mboxwarn_ok.ShowBox((Form)this, st_dbx_dataerror, st_typewarn);
+					WelreLix.mboxwarn_ok.ShowBox(this, st_dbx_dataerror, st_typewarn);
 				}
 				return;
 			}
@@ -161,11 +161,11 @@ namespace BelmeDex {
 			if (st_result.IndexOf("BOOK SLETTET") == -1) {
 				if (st_result.IndexOf("VERSIONSFEJL") != -1) { // versionsfejl
 					string st_dbx_versionfejl = fn_get_control_text("txtverserror");
-					WelreLix.mboxwarn_ok.ShowBox((Form)this, st_dbx_versionfejl, st_typewarn);
+					WelreLix.mboxwarn_ok.ShowBox(this, st_dbx_versionfejl, st_typewarn);
 				}
 				else {
 					string st_dbx_dataerror = fn_get_control_text("txtdberror");
-					WelreLix.mboxwarn_ok.ShowBox((Form)this, st_dbx_dataerror, st_typewarn);
+					WelreLix.mboxwarn_ok.ShowBox(this, st_dbx_dataerror, st_typewarn);
 				}
 				return;
 			}
@@ -224,11 +224,11 @@ namespace BelmeDex {
 			if (st_result.IndexOf("BOOK SUB OPRETTET") == -1) {
 				if (st_result.IndexOf("VERSIONSFEJL") != -1) { // versionsfejl
 					string st_dbx_versionfejl = fn_get_control_text("txtverserror");
-					WelreLix.mboxwarn_ok.ShowBox((Form)this, st_dbx_versionfejl, st_typewarn);
+					WelreLix.mboxwarn_ok.ShowBox(this, st_dbx_versionfejl, st_typewarn);
 				}
 				else {
 					string st_dbx_dataerror = fn_get_control_text("txtdberror");
-					WelreLix.mboxwarn_ok.ShowBox((Form)this, st_dbx_dataerror, st_typewarn);
+					WelreLix.mboxwarn_ok.ShowBox(this, st_dbx_dataerror, st_typewarn);
 				}
 				return;
 			}
@@ -284,11 +284,11 @@ namespace BelmeDex {
 			if (st_result.IndexOf("BOOK SUB RETTET") == -1) {
 				if (st_result.IndexOf("VERSIONSFEJL") != -1) { // versionsfejl
 					string st_dbx_versionfejl = fn_get_control_text("txtverserror");
-					WelreLix.mboxwarn_ok.ShowBox((Form)this, st_dbx_versionfejl, st_typewarn);
+					WelreLix.mboxwarn_ok.ShowBox(this, st_dbx_versionfejl, st_typewarn);
 				}
 				else {
 					string st_dbx_dataerror = fn_get_control_text("txtdberror");
-					WelreLix.mboxwarn_ok.ShowBox((Form)this, st_dbx_dataerror, st_typewarn);
+					WelreLix.mboxwarn_ok.ShowBox(this, st_dbx_dataerror, st_typewarn);
 				}
 				return;
 			}
@@ -347,11 +347,11 @@ namespace BelmeDex {
 			if (st_result.IndexOf("BOOK SUB SLETTET") == -1) {
 				if (st_result.IndexOf("VERSIONSFEJL") != -1) { // versionsfejl
 					string st_dbx_versionfejl = fn_get_control_text("txtverserror");
-					WelreLix.mboxwarn_ok.ShowBox((Form)this, st_dbx_versionfejl, st_typewarn);
+					WelreLix.mboxwarn_ok.ShowBox(this, st_dbx_versionfejl, st_typewarn);
 				}
 				else {
 					string st_dbx_dataerror = fn_get_control_text("txtdberror");
-					WelreLix.mboxwarn_ok.ShowBox((Form)this, st_dbx_dataerror, st_typewarn);
+					WelreLix.mboxwarn_ok.ShowBox(this, st_dbx_dataerror, st_typewarn);
 				}
 				return;
 			}
@@ -421,15 +421,15 @@ namespace BelmeDex {
 			if (st_result.IndexOf("PERMITTANT OPRETTET") == -1) {
 				if (st_result.IndexOf("VERSIONSFEJL") != -1) { // versionsfejl
 					string st_dbx_versionfejl = fn_get_control_text("txtverserror");
-					WelreLix.mboxwarn_ok.ShowBox((Form)this, st_dbx_versionfejl, st_typewarn);
+					WelreLix.mboxwarn_ok.ShowBox(this, st_dbx_versionfejl, st_typewarn);
 				}
 				else if (st_result.IndexOf("PERMITTANT FINDES IKKE") != -1) { // username findes ikke
 					string st_dbx_exist = fn_get_control_text("txtnotexist").Replace("¤", par_username);
-					WelreLix.mboxwarn_ok.ShowBox((Form)this, st_dbx_exist, st_typewarn);
+					WelreLix.mboxwarn_ok.ShowBox(this, st_dbx_exist, st_typewarn);
 				}
 				else {
 					string st_dbx_dataerror = fn_get_control_text("txtdberror");
-					WelreLix.mboxwarn_ok.ShowBox((Form)this, st_dbx_dataerror, st_typewarn);
+					WelreLix.mboxwarn_ok.ShowBox(this, st_dbx_dataerror, st_typewarn);
 				}
 				return;
 			}
@@ -467,11 +467,11 @@ namespace BelmeDex {
 			if (st_result.IndexOf("PERMITTANT SLETTET") == -1) {
 				if (st_result.IndexOf("VERSIONSFEJL") != -1) { // versionsfejl
 					string st_dbx_versionfejl = fn_get_control_text("txtverserror");
-					WelreLix.mboxwarn_ok.ShowBox((Form)this, st_dbx_versionfejl, st_typewarn);
+					WelreLix.mboxwarn_ok.ShowBox(this, st_dbx_versionfejl, st_typewarn);
 				}
 				else {
 					string st_dbx_dataerror = fn_get_control_text("txtdberror");
-					WelreLix.mboxwarn_ok.ShowBox((Form)this, st_dbx_dataerror, st_typewarn);
+					WelreLix.mboxwarn_ok.ShowBox(this, st_dbx_dataerror, st_typewarn);
 				}
 				return;
 			}
@@ -507,11 +507,11 @@ namespace BelmeDex {
 			if (st_result.IndexOf("BLACKLIST OPRETTET") == -1) {
 				if (st_result.IndexOf("VERSIONSFEJL") != -1) {
 					string st_dbx_versionfejl = fn_get_control_text("txtverserror");
-					WelreLix.mboxwarn_ok.ShowBox((Form)this, st_dbx_versionfejl, st_typewarn);
+					WelreLix.mboxwarn_ok.ShowBox(this, st_dbx_versionfejl, st_typewarn);
 				}
 				else {
 					string st_dbx_dataerror = fn_get_control_text("txtdberror");
-					WelreLix.mboxwarn_ok.ShowBox((Form)this, st_dbx_dataerror, st_typewarn);
+					WelreLix.mboxwarn_ok.ShowBox(this, st_dbx_dataerror, st_typewarn);
 				}
 				return;
 			}
@@ -550,11 +550,11 @@ namespace BelmeDex {
 			if (st_result.IndexOf("BLACKLIST SLETTET") == -1) {
 				if (st_result.IndexOf("VERSIONSFEJL") != -1) { // versionsfejl
 					string st_dbx_versionfejl = fn_get_control_text("txtverserror");
-					WelreLix.mboxwarn_ok.ShowBox((Form)this, st_dbx_versionfejl, st_typewarn);
+					WelreLix.mboxwarn_ok.ShowBox(this, st_dbx_versionfejl, st_typewarn);
 				}
 				else {
 					string st_dbx_dataerror = fn_get_control_text("txtdberror");
-					WelreLix.mboxwarn_ok.ShowBox((Form)this, st_dbx_dataerror, st_typewarn);
+					WelreLix.mboxwarn_ok.ShowBox(this, st_dbx_dataerror, st_typewarn);
 				}
 				return;
 			}
@@ -581,8 +581,8 @@ namespace BelmeDex {
 				pr_load_bookdata(_activeuser.index);
 			}
 			else {
-				long ln_activeuser = fn_get_grant_from_data(-1, cbx_database.SelectedItem.ToString()).userindex;
-				pr_load_bookdata(_activeuser.index, ln_activeuser);
+				long in_grantuserindex = fn_get_grant_from_data(-1, cbx_database.SelectedItem.ToString()).userindex;
+				pr_load_bookdata(_activeuser.index, in_grantuserindex);
 			}
 			pr_commercials();
 		}
@@ -719,7 +719,7 @@ namespace BelmeDex {
 				fn_get_control_text("txtabb03") + "|" + fn_get_control_text("txtexp03") + "|" +
 				fn_get_control_text("txtabb04") + "|" + fn_get_control_text("txtexp04");
 
-			WelreLix.mboxinfo.ShowBox((Form)this, st_m_info, st_typeinfo, true);
+			WelreLix.mboxinfo.ShowBox(this, st_m_info, st_typeinfo, true);
 		}
 
 		protected override void Dispose(bool disposing) {

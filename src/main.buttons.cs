@@ -44,11 +44,11 @@ namespace BelmeDex
                 // A window counts as on a monitor when a probe point 70 px right and 60 px below
                 // its corner falls inside it; a probe at or left of zero also matches the monitor
                 // whose x is 0, so windows pushed past the left edge still resolve.
-                bool in_x = (par_pos.X + 70 > mon2check.x && par_pos.X + 70 < mon2check.x + mon2check.width) || (par_pos.X + 70 <= 0 && mon2check.x == 0);
-                bool in_y = (par_pos.Y + 60 > mon2check.y && par_pos.Y + 60 < mon2check.y + mon2check.height) || (par_pos.Y + 60 <= 0 && mon2check.y == 0);
-                if (in_x) 
+                bool bl_in_x = (par_pos.X + 70 > mon2check.x && par_pos.X + 70 < mon2check.x + mon2check.width) || (par_pos.X + 70 <= 0 && mon2check.x == 0);
+                bool bl_in_y = (par_pos.Y + 60 > mon2check.y && par_pos.Y + 60 < mon2check.y + mon2check.height) || (par_pos.Y + 60 <= 0 && mon2check.y == 0);
+                if (bl_in_x) 
                 {
-                    if (in_y) 
+                    if (bl_in_y) 
                     {
                         // With par_realpos the first monitor that contains the probe is returned
                         // directly, and null is returned when none does.
@@ -65,7 +65,7 @@ namespace BelmeDex
                         xmon = mon2check;
                     }
                 }
-                if (in_y && mon2check.x > mon.x) 
+                if (bl_in_y && mon2check.x > mon.x) 
                 {
                     mon = mon2check;
                 }
@@ -181,9 +181,7 @@ namespace BelmeDex
         /// </summary>
         public void pr_set_location(Point par_location) 
         {
-            Point thisloc;
-            thisloc = this.Location;
-            if (thisloc.X == par_location.X & this.Location.Y == par_location.Y) 
+            if (this.Location.X == par_location.X & this.Location.Y == par_location.Y) 
             {
                 tm_setposition.Enabled = false; 
             }
@@ -962,10 +960,10 @@ namespace BelmeDex
                 {
                     weburl = st_general_url + par_url_data;
                 }
-                HttpWebRequest WebRequest = (HttpWebRequest) System.Net.WebRequest.Create(weburl);
+                HttpWebRequest request = (HttpWebRequest) System.Net.WebRequest.Create(weburl);
                 // A null proxy bypasses the system proxy setting.
-                WebRequest.Proxy = null;
-                HttpWebResponse response = (HttpWebResponse) WebRequest.GetResponse();
+                request.Proxy = null;
+                HttpWebResponse response = (HttpWebResponse) request.GetResponse();
                 using (StreamReader sResults = new StreamReader(response.GetResponseStream())) 
                 {
                     while (sResults.Peek() >= 0) 

@@ -19,7 +19,7 @@ namespace BelmeDex
             // Non-short-circuit |, but both operands are side-effect free. Empty or disabled boxes
             // are left untouched.
             if (par_textbox.Text == "" | !par_textbox.Enabled) return;
-            int st_cursor = par_textbox.SelectionStart;
+            int in_cursor = par_textbox.SelectionStart;
             if (par_textbox.Text.IndexOf("  ") >= 0)
             {
                 // One Replace pass turns every pair into one space, so three spaces become two.
@@ -28,13 +28,13 @@ namespace BelmeDex
                 par_textbox.Text = par_textbox.Text.Replace("  ", " ");
                 // The caret moves back by one however many pairs were removed. It is clamped into
                 // range below.
-                st_cursor--;
+                in_cursor--;
             }
             // Leading spaces are stripped one at a time, and the caret moves back by one for each.
             while (par_textbox.Text.Length > 0 && par_textbox.Text.Substring(0, 1) == " ")
             {
                 par_textbox.Text = par_textbox.Text.Substring(1);
-                st_cursor--;
+                in_cursor--;
             } 
             if (_activeuser != null)
             {
@@ -50,37 +50,37 @@ namespace BelmeDex
                 }
                 if (_activeuser.all_letter_capitals & par_textbox.Name == "tbx_author")
                 {
-                    int st_index = par_textbox.Text.IndexOf(" ");
+                    int in_index = par_textbox.Text.IndexOf(" ");
                     // The loop stops on a space at index 0 or on a trailing space, since no letter
                     // follows it. Example: "le guin" raises the 'g' at index 3 and gives "le
                     // Guin"; the first letter is handled above.
-                    while (st_index > 0 & st_index < par_textbox.Text.Length - 1)
+                    while (in_index > 0 & in_index < par_textbox.Text.Length - 1)
                     {
                         // When the space is second to last, the raised letter is the final
                         // character, so there is no tail to append.
-                        if (st_index == (par_textbox.Text.Length - 2))
-                            par_textbox.Text = par_textbox.Text.Substring(0, st_index + 1) + par_textbox.Text.Substring(st_index + 1, 1).ToUpper();
-                        if (st_index < (par_textbox.Text.Length - 2))
-                            par_textbox.Text = par_textbox.Text.Substring(0, st_index + 1) + par_textbox.Text.Substring(st_index + 1, 1).ToUpper() + par_textbox.Text.Substring(st_index + 2);
+                        if (in_index == (par_textbox.Text.Length - 2))
+                            par_textbox.Text = par_textbox.Text.Substring(0, in_index + 1) + par_textbox.Text.Substring(in_index + 1, 1).ToUpper();
+                        if (in_index < (par_textbox.Text.Length - 2))
+                            par_textbox.Text = par_textbox.Text.Substring(0, in_index + 1) + par_textbox.Text.Substring(in_index + 1, 1).ToUpper() + par_textbox.Text.Substring(in_index + 2);
                         // The search resumes after the current space. Each rewrite keeps the
                         // length unchanged, so the index stays valid.
-                        st_index = par_textbox.Text.IndexOf(" ", st_index + 1);
+                        in_index = par_textbox.Text.IndexOf(" ", in_index + 1);
                     }
                 }
             }
             // Earlier edits can leave the cursor outside the text. Clamping to 0..Length prevents
             // an out-of-range SelectionStart.
-            if (st_cursor > par_textbox.Text.Length)
-                st_cursor = par_textbox.Text.Length;
-            if (st_cursor < 0)
-                st_cursor = 0;
-            par_textbox.SelectionStart = st_cursor;
+            if (in_cursor > par_textbox.Text.Length)
+                in_cursor = par_textbox.Text.Length;
+            if (in_cursor < 0)
+                in_cursor = 0;
+            par_textbox.SelectionStart = in_cursor;
         }
  
         public void pr_onlynumbers(TextBox par_textbox)
         {
             string st_text = "";
-            int st_cursor = par_textbox.SelectionStart;
+            int in_cursor = par_textbox.SelectionStart;
             for (int i = 0; i < par_textbox.Text.Length; i++)
             {
                 switch (par_textbox.Text.Substring(i, 1))
@@ -91,7 +91,7 @@ namespace BelmeDex
                     default:
                         // Each rejected character moves the caret back by one, whether it was
                         // before or after the caret, so the caret only approximates its old spot.
-                        if (st_cursor > 0) st_cursor--;
+                        if (in_cursor > 0) in_cursor--;
                         break;
                 }
             }
@@ -100,12 +100,12 @@ namespace BelmeDex
             while (st_text.Length > 0 && st_text.Substring(0, 1) == "0")
             {
                 st_text = st_text.Substring(1);
-                if (st_cursor > 0) st_cursor--;
+                if (in_cursor > 0) in_cursor--;
             }
             // Setting Text raises TextChanged again. The second pass finds nothing to strip, so
             // the recursion ends there.
             par_textbox.Text = st_text;
-            par_textbox.SelectionStart = st_cursor;
+            par_textbox.SelectionStart = in_cursor;
         }
 
         /// <summary>
@@ -154,11 +154,9 @@ namespace BelmeDex
         /// </summary>
         public bool fn_check_timeout(string par_result)
         {
-            int i = par_result.IndexOf("(END-OF-TRANSACT)");
-            if (i == -1)
+            if (par_result.IndexOf("(END-OF-TRANSACT)") == -1)
             {
-                string st_txt = fn_get_control_text("txtdberror");
-                WelreLix.mboxwarn_ok.ShowBox(this, st_txt, st_typewarn);
+                WelreLix.mboxwarn_ok.ShowBox(this, fn_get_control_text("txtdberror"), st_typewarn);
             }
             return false;
         }
@@ -169,12 +167,12 @@ namespace BelmeDex
         /// </summary>
         public Point fn_initposition()
         {
-            Screen st_screen = Screen.FromControl(this);
-            int i, j;
-            Rectangle st_rectangle = st_screen.Bounds;
-            i = (st_rectangle.Width - this.Width) / 2;
-            j = (st_screen.Bounds.Height - this.Height) / 2;
-            return new Point(i, j);
+            Screen sc_screen = Screen.FromControl(this);
+            int in_x, in_y;
+            Rectangle rc_rectangle = sc_screen.Bounds;
+            in_x = (rc_rectangle.Width - this.Width) / 2;
+            in_y = (sc_screen.Bounds.Height - this.Height) / 2;
+            return new Point(in_x, in_y);
         }
 
         /// <summary>
@@ -326,8 +324,8 @@ namespace BelmeDex
                 // TopMost is dropped while the modal dialog is open so it is not hidden behind
                 // this form.
                 TopMost = false;
-                settings m_Load = new settings(this);
-                m_Load.ShowDialog();
+                settings frm_settings = new settings(this);
+                frm_settings.ShowDialog();
                 TopMost = _controledit.ontop;
                 // The user is written back only when one of the two capitalisation flags actually
                 // changed.
@@ -767,9 +765,9 @@ namespace BelmeDex
             }
             else
             {
-                category swap = fn_get_category_from_data(-1, cbx_category.SelectedItem.ToString());
-                chb_bsubtitles.Checked = swap.subtitles;
-                st_gem_category = swap.name;
+                category _category = fn_get_category_from_data(-1, cbx_category.SelectedItem.ToString());
+                chb_bsubtitles.Checked = _category.subtitles;
+                st_gem_category = _category.name;
             }
             // A category with subtitles hides the pages box and shows a label, so the page count
             // is not typed in directly.
@@ -792,7 +790,7 @@ namespace BelmeDex
 
         private void cbx_category_DrawItem(object sender, DrawItemEventArgs e)
         {
-            ComboBox m = (ComboBox)sender;
+            ComboBox cbx_sender = (ComboBox)sender;
             if (e.Index >= 0)
             {
                 // Same condition as the guard in cbx_category_SelectedIndexChanged. Categories
@@ -804,13 +802,13 @@ namespace BelmeDex
                 {
                     e.Graphics.FillRectangle(SystemBrushes.Window, e.Bounds);
                     using (SolidBrush br_muted = new SolidBrush(Color.FromArgb(112, 133, 175)))
-                        e.Graphics.DrawString(m.Items[e.Index].ToString(), m.Font, br_muted, e.Bounds);
+                        e.Graphics.DrawString(cbx_sender.Items[e.Index].ToString(), cbx_sender.Font, br_muted, e.Bounds);
                 }
                 else
                 {
                     e.DrawBackground();
                     Brush brush = ((e.State & DrawItemState.Selected) > 0) ? SystemBrushes.HighlightText : SystemBrushes.ControlText;
-                    e.Graphics.DrawString(m.Items[e.Index].ToString(), m.Font, brush, e.Bounds);
+                    e.Graphics.DrawString(cbx_sender.Items[e.Index].ToString(), cbx_sender.Font, brush, e.Bounds);
                     e.DrawFocusRectangle();
                 }
             }
@@ -825,8 +823,8 @@ namespace BelmeDex
             }
             else
             {
-                category m = fn_get_category_from_data(-1, cbx_tscategory.SelectedItem.ToString());
-                chb_tssubtitles.Checked = m.subtitles;
+                category _category = fn_get_category_from_data(-1, cbx_tscategory.SelectedItem.ToString());
+                chb_tssubtitles.Checked = _category.subtitles;
                 pr_handle_advsearch_buttons();
             }
         }

@@ -255,10 +255,10 @@ namespace BelmeDex
             }
             //--------------------------
 
-            List<long> ls = new List<long>();
+            List<long> ls_seriesauthors = new List<long>();
             if (lbx_sauthor.Items.Count > 0)
             {
-                ls = fn_get_objectindexlist_from_lbx(lbx_sauthor, "S");
+                ls_seriesauthors = fn_get_objectindexlist_from_lbx(lbx_sauthor, "S");
             }
 
             bool bl_t = false;
@@ -294,7 +294,7 @@ namespace BelmeDex
                         bl_t = true;
                     }
 
-                    if (ls.Contains(e.index) | lbx_sauthor.Items.Count == 0)
+                    if (ls_seriesauthors.Contains(e.index) | lbx_sauthor.Items.Count == 0)
                     {
                         bl_a = true;
                     }
@@ -930,13 +930,12 @@ namespace BelmeDex
                 des.Key = Encoding.UTF8.GetBytes("CHANGEME");
                 des.IV = Encoding.UTF8.GetBytes("CHANGEME");
                 CryptoStream cs = new CryptoStream(c_in, des.CreateDecryptor(), CryptoStreamMode.Read);
-                StreamReader st = new StreamReader(cs);
-                string st_fromenc = st.ReadToEnd();
-                st.Close();
+                StreamReader reader = new StreamReader(cs);
+                string st_fromenc = reader.ReadToEnd();
+                reader.Close();
 
                 System.Xml.Serialization.XmlSerializer Des = new System.Xml.Serialization.XmlSerializer(typeof(users));
-                StringReader stream = new StringReader(st_fromenc);
-                _users = (users)Des.Deserialize(stream);
+                _users = (users)Des.Deserialize(new StringReader(st_fromenc));
 
                 c_in.Close();
             }
@@ -980,8 +979,7 @@ namespace BelmeDex
 
                 if (fn_check_timeout(st_result))
                 {
-                    string st_err = fn_get_control_text("txtdberror");
-                    WelreLix.mboxwarn_ok.ShowBox(this, st_err, st_typewarn);
+                    WelreLix.mboxwarn_ok.ShowBox(this, fn_get_control_text("txtdberror"), st_typewarn);
                     bl_no_db = true;
                 }
                 else
@@ -1132,8 +1130,7 @@ namespace BelmeDex
 
         public bool fn_confirm_delete(string par_type, string par_title)
         {
-            string st_warn = "txtdel" + par_type;
-            string st_mess = fn_get_control_text(st_warn).Replace("¤", par_title);
+            string st_mess = fn_get_control_text("txtdel" + par_type).Replace("¤", par_title);
 
             if (WelreLix.mboxwarn_yn.ShowBox(this, st_mess, st_typewarn) != "YES")
             {

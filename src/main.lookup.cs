@@ -50,7 +50,7 @@ namespace BelmeDex
         public void pr_update_spec_user()
         {
             st_request = "userchangebdb.php?par1=" + _activeuser.index.ToString() + "&par3=" + fn_text2ascii(_activeuser.password)
-                         + "&par4=" + _activeuser.dbversion.ToString() + "&par5=" + fn_bool2txt(_activeuser.first_letter_capital) + "&par6=" + fn_bool2txt(_activeuser.all_letter_capitals);
+                         + "&par4=" + _activeuser.dbversion + "&par5=" + fn_bool2txt(_activeuser.first_letter_capital) + "&par6=" + fn_bool2txt(_activeuser.all_letter_capitals);
 
             st_result = fn_webrequest(st_request, false);
 
@@ -224,17 +224,17 @@ namespace BelmeDex
 
         public List<author> fn_get_authorlist_from_data(long par_index, string par_type)
         {
-            List<author> par_list = new List<author>();
+            List<author> ls_authors = new List<author>();
             foreach (var relation in _relations.items)
             {
                 if (relation.objectindex == par_index && relation.type == par_type)
                 {
-                    par_list.Add(fn_get_author_from_data(relation.authorindex, ""));
+                    ls_authors.Add(fn_get_author_from_data(relation.authorindex, ""));
                 }
             }
 
 
-            return par_list;
+            return ls_authors;
         }
 
         public List<long> fn_get_objectindexlist_from_lbx(ListBox par_authors, string par_type)
@@ -245,23 +245,23 @@ namespace BelmeDex
         public List<long> fn_get_objectindexlist_from_lbx(ListBox par_authors, string par_type, string par_author)
         {
 
-            List<long> par_solutionlist = new List<long>();
+            List<long> ls_solutionlist = new List<long>();
             List<long> namelist = new List<long>();
             List<long> templist = new List<long>();
             List<long> intersectlist = new List<long>();
 
             foreach (var author in _authors.items)
             {
-                if (par_authors.Items.Contains(author.name)) { par_solutionlist.Add(author.index); }
+                if (par_authors.Items.Contains(author.name)) { ls_solutionlist.Add(author.index); }
                 if (par_author != "" && author.name.ToUpper().IndexOf(par_author.ToUpper()) >= 0) { namelist.Add(author.index); }
             }
 
-            if (par_solutionlist.Count() == 0 && namelist.Count() == 0)
+            if (ls_solutionlist.Count() == 0 && namelist.Count() == 0)
             {
                 return new List<long>();
             }
 
-            if (par_solutionlist.Count() != par_authors.Items.Count)
+            if (ls_solutionlist.Count() != par_authors.Items.Count)
             {
                 return new List<long>();
             }
@@ -280,13 +280,13 @@ namespace BelmeDex
             {
                 foreach (var relation in _relations.items)
                 {
-                    if (relation.type == par_type & relation.authorindex == par_solutionlist[0]) { templist.Add(relation.objectindex); }
+                    if (relation.type == par_type & relation.authorindex == ls_solutionlist[0]) { templist.Add(relation.objectindex); }
                 }
                 
             }
 
 
-            foreach (var listitem in par_solutionlist)
+            foreach (var listitem in ls_solutionlist)
             {
                 foreach (var relation in _relations.items)
                 {
@@ -337,9 +337,9 @@ namespace BelmeDex
         {
             if (par_list == null | (par_string == "" & par_index == -1)) { return -1; }
 
-            int int1;
-            int int3 = 0;
-            int int4;
+            int in_middle;
+            int in_low = 0;
+            int in_high;
             int in_count = -1;
             
             string st_itemtext = ""; //items[I].sortkrit necessary element
@@ -362,69 +362,69 @@ namespace BelmeDex
 
 
 
-            int1 = in_count / 2;
-            int4 = in_count - 1;
+            in_middle = in_count / 2;
+            in_high = in_count - 1;
 
-            if (par_list.GetType() == typeof (books))          { st_itemtext = ((books)par_list).items[int1].sortkrit;          }               
-            if (par_list.GetType() == typeof (booknovels))     { st_itemtext = ((booknovels)par_list).items[int1].sortkrit;     }  
-            if (par_list.GetType() == typeof (antologies))     { st_itemtext = ((antologies)par_list).items[int1].sortkrit;     }  
-            if (par_list.GetType() == typeof (antologynovels)) { st_itemtext = ((antologynovels)par_list).items[int1].sortkrit; }  
-            if (par_list.GetType() == typeof (authors))        { st_itemtext = ((authors)par_list).items[int1].sortkrit;        }  
-            if (par_list.GetType() == typeof (serieses))       { st_itemtext = ((serieses)par_list).items[int1].sortkrit;       }
-            if (par_list.GetType() == typeof (publishers))     { st_itemtext = ((publishers)par_list).items[int1].sortkrit;     }
-            if (par_list.GetType() == typeof (categories))     { st_itemtext = ((categories)par_list).items[int1].sortkrit;     }
-            if (par_list.GetType() == typeof (permissions))    { st_itemtext = ((permissions)par_list).items[int1].sortkrit;    }
-            if (par_list.GetType() == typeof (relations)) { in_authorindex = ((relations)par_list).items[int1].authorindex; }
+            if (par_list.GetType() == typeof (books))          { st_itemtext = ((books)par_list).items[in_middle].sortkrit;          }               
+            if (par_list.GetType() == typeof (booknovels))     { st_itemtext = ((booknovels)par_list).items[in_middle].sortkrit;     }  
+            if (par_list.GetType() == typeof (antologies))     { st_itemtext = ((antologies)par_list).items[in_middle].sortkrit;     }  
+            if (par_list.GetType() == typeof (antologynovels)) { st_itemtext = ((antologynovels)par_list).items[in_middle].sortkrit; }  
+            if (par_list.GetType() == typeof (authors))        { st_itemtext = ((authors)par_list).items[in_middle].sortkrit;        }  
+            if (par_list.GetType() == typeof (serieses))       { st_itemtext = ((serieses)par_list).items[in_middle].sortkrit;       }
+            if (par_list.GetType() == typeof (publishers))     { st_itemtext = ((publishers)par_list).items[in_middle].sortkrit;     }
+            if (par_list.GetType() == typeof (categories))     { st_itemtext = ((categories)par_list).items[in_middle].sortkrit;     }
+            if (par_list.GetType() == typeof (permissions))    { st_itemtext = ((permissions)par_list).items[in_middle].sortkrit;    }
+            if (par_list.GetType() == typeof (relations)) { in_authorindex = ((relations)par_list).items[in_middle].authorindex; }
 
            
 
             while (st_text != "" && st_text.CompareTo(st_itemtext) != 0 || par_index != in_authorindex)
             {
-                if (st_text != "" && st_text.CompareTo(st_itemtext) == -1 || par_index < in_authorindex) { int4 = int1; }
-                if (st_text != "" && st_text.CompareTo(st_itemtext) == 1  || par_index > in_authorindex) { int3 = int1; }
+                if (st_text != "" && st_text.CompareTo(st_itemtext) == -1 || par_index < in_authorindex) { in_high = in_middle; }
+                if (st_text != "" && st_text.CompareTo(st_itemtext) == 1  || par_index > in_authorindex) { in_low = in_middle; }
 
-                if (int4 - int3 < 2)
+                if (in_high - in_low < 2)
                 {
-                    if (par_list.GetType() == typeof (books) && st_text == ((books)par_list).items[int4].sortkrit) { return int4; }
-                    if (par_list.GetType() == typeof (booknovels)  && st_text == ((booknovels)par_list).items[int4].sortkrit)  { return int4; }
-                    if (par_list.GetType() == typeof (antologies)  && st_text == ((antologies)par_list).items[int4].sortkrit)  { return int4; }
-                    if (par_list.GetType() == typeof (antologynovels)  && st_text == ((antologynovels)par_list).items[int4].sortkrit)  { return int4; }
-                    if (par_list.GetType() == typeof (authors)  && st_text == ((authors)par_list).items[int4].sortkrit)  { return int4; }
-                    if (par_list.GetType() == typeof (serieses)  && st_text == ((serieses)par_list).items[int4].sortkrit)  { return int4; }
-                    if (par_list.GetType() == typeof (publishers)  && st_text == ((publishers)par_list).items[int4].sortkrit)  { return int4; }
-                    if (par_list.GetType() == typeof (categories)  && st_text == ((categories)par_list).items[int4].sortkrit)  { return int4; }
-                    if (par_list.GetType() == typeof (permissions)  && st_text == ((permissions)par_list).items[int4].sortkrit)  { return int4; }
-                    if (par_list.GetType() == typeof (relations)   && par_index == ((relations)par_list).items[int4].authorindex)  { return int4; }
+                    if (par_list.GetType() == typeof (books) && st_text == ((books)par_list).items[in_high].sortkrit) { return in_high; }
+                    if (par_list.GetType() == typeof (booknovels)  && st_text == ((booknovels)par_list).items[in_high].sortkrit)  { return in_high; }
+                    if (par_list.GetType() == typeof (antologies)  && st_text == ((antologies)par_list).items[in_high].sortkrit)  { return in_high; }
+                    if (par_list.GetType() == typeof (antologynovels)  && st_text == ((antologynovels)par_list).items[in_high].sortkrit)  { return in_high; }
+                    if (par_list.GetType() == typeof (authors)  && st_text == ((authors)par_list).items[in_high].sortkrit)  { return in_high; }
+                    if (par_list.GetType() == typeof (serieses)  && st_text == ((serieses)par_list).items[in_high].sortkrit)  { return in_high; }
+                    if (par_list.GetType() == typeof (publishers)  && st_text == ((publishers)par_list).items[in_high].sortkrit)  { return in_high; }
+                    if (par_list.GetType() == typeof (categories)  && st_text == ((categories)par_list).items[in_high].sortkrit)  { return in_high; }
+                    if (par_list.GetType() == typeof (permissions)  && st_text == ((permissions)par_list).items[in_high].sortkrit)  { return in_high; }
+                    if (par_list.GetType() == typeof (relations)   && par_index == ((relations)par_list).items[in_high].authorindex)  { return in_high; }
                     
-                    if (par_list.GetType() == typeof (books) && st_text == ((books)par_list).items[int3].sortkrit) { return int3; }
-                    if (par_list.GetType() == typeof (booknovels)  && st_text == ((booknovels)par_list).items[int3].sortkrit)  { return int3; }
-                    if (par_list.GetType() == typeof (antologies)  && st_text == ((antologies)par_list).items[int3].sortkrit)  { return int3; }
-                    if (par_list.GetType() == typeof (antologynovels)  && st_text == ((antologynovels)par_list).items[int3].sortkrit)  { return int3; }
-                    if (par_list.GetType() == typeof (authors)  && st_text == ((authors)par_list).items[int3].sortkrit)  { return int3; }
-                    if (par_list.GetType() == typeof (serieses)  && st_text == ((serieses)par_list).items[int3].sortkrit)  { return int3; }
-                    if (par_list.GetType() == typeof (publishers)  && st_text == ((publishers)par_list).items[int3].sortkrit)  { return int3; }
-                    if (par_list.GetType() == typeof (categories)  && st_text == ((categories)par_list).items[int3].sortkrit)  { return int3; }
-                    if (par_list.GetType() == typeof (permissions)  && st_text == ((permissions)par_list).items[int3].sortkrit)  { return int3; }
-                    if (par_list.GetType() == typeof (relations)   && par_index == ((relations)par_list).items[int3].authorindex) { return int3; }
+                    if (par_list.GetType() == typeof (books) && st_text == ((books)par_list).items[in_low].sortkrit) { return in_low; }
+                    if (par_list.GetType() == typeof (booknovels)  && st_text == ((booknovels)par_list).items[in_low].sortkrit)  { return in_low; }
+                    if (par_list.GetType() == typeof (antologies)  && st_text == ((antologies)par_list).items[in_low].sortkrit)  { return in_low; }
+                    if (par_list.GetType() == typeof (antologynovels)  && st_text == ((antologynovels)par_list).items[in_low].sortkrit)  { return in_low; }
+                    if (par_list.GetType() == typeof (authors)  && st_text == ((authors)par_list).items[in_low].sortkrit)  { return in_low; }
+                    if (par_list.GetType() == typeof (serieses)  && st_text == ((serieses)par_list).items[in_low].sortkrit)  { return in_low; }
+                    if (par_list.GetType() == typeof (publishers)  && st_text == ((publishers)par_list).items[in_low].sortkrit)  { return in_low; }
+                    if (par_list.GetType() == typeof (categories)  && st_text == ((categories)par_list).items[in_low].sortkrit)  { return in_low; }
+                    if (par_list.GetType() == typeof (permissions)  && st_text == ((permissions)par_list).items[in_low].sortkrit)  { return in_low; }
+                    if (par_list.GetType() == typeof (relations)   && par_index == ((relations)par_list).items[in_low].authorindex) { return in_low; }
 
                     return -1;
                 }
 
-                int1 = int3 + (int4 - int3)  / 2;
+                in_middle = in_low + (in_high - in_low)  / 2;
 
-                if (par_list.GetType() == typeof (books))          { st_itemtext = ((books)par_list).items[int1].sortkrit;          }               
-                if (par_list.GetType() == typeof (booknovels))     { st_itemtext = ((booknovels)par_list).items[int1].sortkrit;     }  
-                if (par_list.GetType() == typeof (antologies))     { st_itemtext = ((antologies)par_list).items[int1].sortkrit;     }  
-                if (par_list.GetType() == typeof (antologynovels)) { st_itemtext = ((antologynovels)par_list).items[int1].sortkrit; }  
-                if (par_list.GetType() == typeof (authors))        { st_itemtext = ((authors)par_list).items[int1].sortkrit;        }  
-                if (par_list.GetType() == typeof (serieses))       { st_itemtext = ((serieses)par_list).items[int1].sortkrit;       }
-                if (par_list.GetType() == typeof (publishers))     { st_itemtext = ((publishers)par_list).items[int1].sortkrit;     }
-                if (par_list.GetType() == typeof (categories))     { st_itemtext = ((categories)par_list).items[int1].sortkrit;     }
-                if (par_list.GetType() == typeof (permissions))    { st_itemtext = ((permissions)par_list).items[int1].sortkrit;    }
-                if (par_list.GetType() == typeof (relations)) { in_authorindex = ((relations)par_list).items[int1].authorindex; }
+                if (par_list.GetType() == typeof (books))          { st_itemtext = ((books)par_list).items[in_middle].sortkrit;          }               
+                if (par_list.GetType() == typeof (booknovels))     { st_itemtext = ((booknovels)par_list).items[in_middle].sortkrit;     }  
+                if (par_list.GetType() == typeof (antologies))     { st_itemtext = ((antologies)par_list).items[in_middle].sortkrit;     }  
+                if (par_list.GetType() == typeof (antologynovels)) { st_itemtext = ((antologynovels)par_list).items[in_middle].sortkrit; }  
+                if (par_list.GetType() == typeof (authors))        { st_itemtext = ((authors)par_list).items[in_middle].sortkrit;        }  
+                if (par_list.GetType() == typeof (serieses))       { st_itemtext = ((serieses)par_list).items[in_middle].sortkrit;       }
+                if (par_list.GetType() == typeof (publishers))     { st_itemtext = ((publishers)par_list).items[in_middle].sortkrit;     }
+                if (par_list.GetType() == typeof (categories))     { st_itemtext = ((categories)par_list).items[in_middle].sortkrit;     }
+                if (par_list.GetType() == typeof (permissions))    { st_itemtext = ((permissions)par_list).items[in_middle].sortkrit;    }
+                if (par_list.GetType() == typeof (relations)) { in_authorindex = ((relations)par_list).items[in_middle].authorindex; }
             }
 
-            return int1;
+            return in_middle;
         }
 
         public void pr_blank_all()

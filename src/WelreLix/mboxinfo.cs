@@ -205,15 +205,15 @@ namespace WelreLix {
             InitializeComponent();
         }
         public static string ShowBox(Form par_form, string par_text, string par_title) {
-            main par_main = null;
+            main frm_main = null;
             bool topm = false;
             if (par_form != null) {
                 // par_form must be a main form, or this cast throws.
-                par_main = (main)par_form;
-                topm = par_main.TopMost;
+                frm_main = (main)par_form;
+                topm = frm_main.TopMost;
                 // Topmost is turned off while the box is shown so the main form cannot cover it,
                 // then restored afterwards.
-                par_main.TopMost = false;
+                frm_main.TopMost = false;
             }
             mb_work = new mboxinfo();
             // Only the OK button changes this to "YES", so any other way of closing returns
@@ -224,15 +224,15 @@ namespace WelreLix {
             mb_work.ShowDialog();
             mb_work.Dispose();
             if (par_form != null) {
-                par_main.TopMost = topm;
+                frm_main.TopMost = topm;
             }
             return st_button;
         }
         public static string ShowBox(Form par_form, string par_text, string par_title, bool par_spec) {
             // Unlike the first overload, this one requires par_form to be a non-null main form.
-            main par_main = (main)par_form;
-            bool topm = par_main.TopMost;
-            par_main.TopMost = false;
+            main frm_main = (main)par_form;
+            bool topm = frm_main.TopMost;
+            frm_main.TopMost = false;
 
             mb_work = new mboxinfo();
             mb_work.lbl_message.Visible = false;
@@ -247,15 +247,15 @@ namespace WelreLix {
             // par_text must hold at least eight '|'-separated parts, alternating abbreviation and
             // explanation, e.g. "A|Alpha|B|Beta|C|Gamma|D|Delta"; fewer parts throw
             // IndexOutOfRangeException, and extra parts are ignored.
-            string[] len = par_text.Split('|');
-            mb_work.lbl_abb_1.Text = len[0];
-            mb_work.lbl_abb_2.Text = len[2];
-            mb_work.lbl_abb_3.Text = len[4];
-            mb_work.lbl_abb_4.Text = len[6];
-            mb_work.lbl_exp_1.Text = len[1];
-            mb_work.lbl_exp_2.Text = len[3];
-            mb_work.lbl_exp_3.Text = len[5];
-            mb_work.lbl_exp_4.Text = len[7];
+            string[] ls_parts = par_text.Split('|');
+            mb_work.lbl_abb_1.Text = ls_parts[0];
+            mb_work.lbl_abb_2.Text = ls_parts[2];
+            mb_work.lbl_abb_3.Text = ls_parts[4];
+            mb_work.lbl_abb_4.Text = ls_parts[6];
+            mb_work.lbl_exp_1.Text = ls_parts[1];
+            mb_work.lbl_exp_2.Text = ls_parts[3];
+            mb_work.lbl_exp_3.Text = ls_parts[5];
+            mb_work.lbl_exp_4.Text = ls_parts[7];
 
             st_button = "CANCEL";
             mb_work.Text = " " + par_title;
@@ -263,7 +263,7 @@ namespace WelreLix {
             mb_work.ShowDialog();
             mb_work.Dispose();
 
-            par_main.TopMost = topm;
+            frm_main.TopMost = topm;
             return st_button;
         }
 

@@ -100,15 +100,15 @@ namespace WelreLix {
             InitializeComponent();
         }
         public static string ShowBox(Form par_form, string par_text, string par_title) {
-            main par_main = null;
+            main frm_main = null;
             bool topm = false;
             if (par_form != null) {
                 // par_form must be a main form, or this cast throws.
-                par_main = (main)par_form;
-                topm = par_main.TopMost;
+                frm_main = (main)par_form;
+                topm = frm_main.TopMost;
                 // Topmost is turned off while the box is shown so the main form cannot cover it,
                 // then restored afterwards.
-                par_main.TopMost = false;
+                frm_main.TopMost = false;
             }
             mb_work = new mboxwarn_yn();
             // Only the Yes button changes this to "YES"; No answers "NO", any other way of
@@ -119,7 +119,7 @@ namespace WelreLix {
             mb_work.ShowDialog();
             mb_work.Dispose();
             if (par_form != null) {
-                par_main.TopMost = topm;
+                frm_main.TopMost = topm;
             }
             return st_button;
         }
