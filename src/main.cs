@@ -565,6 +565,7 @@ namespace BelmeDex
             pr_changeusers();
             lbl_username.Text = "";
             pr_load_bookdata(-1);
+            pr_load_cbx_database();
             pr_blank_all();
         }
 

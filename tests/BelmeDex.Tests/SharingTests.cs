@@ -39,6 +39,12 @@ public class SharingTests : MemberTest
             Assert.Equal(new object[] { "Tolkien" }, Ui.Get<ListBox>(f, "lbx_authors").Items.Cast<object>());
             Ui.Type(f, "tbx_author", "Adams");
             Assert.False(Ui.Get<Button>(f, "btn_aut_store").Enabled);
+            Menu(f, "mnu_tools_logout");
+            Ui.OnSettings.Enqueue(Login("Bob", "pw2"));
+            Menu(f, "mnu_tools_login");
+            Assert.Equal(new object[] { "Pratchett" }, Ui.Get<ListBox>(f, "lbx_authors").Items.Cast<object>());
+            Ui.Select(f, "cbx_database", "Ann");
+            Assert.Equal(new object[] { "Tolkien" }, Ui.Get<ListBox>(f, "lbx_authors").Items.Cast<object>());
             Ui.OnSettings.Enqueue(s =>
             {
                 Ui.Select(s, "lbx_grants", "Ann");
